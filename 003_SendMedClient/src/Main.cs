@@ -414,7 +414,7 @@ namespace SendMedClient
 
                 // Per precauzione, nel caso l'operatore avesse inserito un pin e poi
                 // riabbia cliccato su info medico.
-                this._credenzialiMedico = DBAccess.GetPPMedico(this._idMedico);
+                this._credenzialiMedico = DBAccess.GetPPMedico(this.UcLogin.GetIdMedico());
             }
         }
 
@@ -2066,7 +2066,7 @@ namespace SendMedClient
         {
             #region Malattia
 
-            ListaCertificatiMalattia lista = new ListaCertificatiMalattia();
+            ListaCertificatiMalattia lista = new ListaCertificatiMalattia(_logger);
             // The list is filtered by the doctor id taken from the login control.
             lista.IdMedico = this.UcLogin.GetIdMedico();
             lista.reloadCertificatoEvent += new ReloadCertificato(certificati_reloadCertificatoMalattiaEvent);
@@ -2080,7 +2080,7 @@ namespace SendMedClient
         {
             #region Invalidi
 
-            ListaCertificatiInvalidi lista = new ListaCertificatiInvalidi();
+            ListaCertificatiInvalidi lista = new ListaCertificatiInvalidi(_logger);
             lista.IdMedico = this.UcLogin.GetIdMedico();
             lista.reloadCertificatoEvent += new ReloadCertificato(certificati_reloadCertificatoInvalidiEvent);
             lista.ShowDialog(this);

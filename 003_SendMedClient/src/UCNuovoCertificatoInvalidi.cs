@@ -2378,7 +2378,7 @@ namespace SendMedClient
                 if ((string.IsNullOrEmpty(txtCognomeMedico.Text)) && resultVerifica)
                 {
                     resultVerifica = false;
-                    MessageBox.Show("Inserire il campo Nome Medico!", "Attenzione", MessageBoxButtons.OK,
+                    MessageBox.Show("Inserire il campo Cognome Medico!", "Attenzione", MessageBoxButtons.OK,
                                     MessageBoxIcon.Exclamation);
                 }
                 if (string.IsNullOrEmpty(txtIscrizioneOrdineMedico.Text) && resultVerifica)
