@@ -121,5 +121,7 @@ namespace DataType
         /// Errore in fase di caricamento di un file
         /// </summary>
         ERR_FILE_NOTFOUND,
+        DatabaseError_1045_19, InitDbFailed_1045_04, DBConnCloseErr_1045_02, OPENCONNDB, VISUALIZZAPDFHELP, SmsSplitDatiFailed,
+        SmsParseSmsResponseFailed, CIFRATURAERRATA, VERSIONECLIENT, AUTENTICAZIONEERRATA, CLIENTNONVALIDO, FASEACCETTAZIONE,
     }
 }

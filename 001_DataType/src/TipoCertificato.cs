@@ -8,6 +8,7 @@ namespace DataType
     {
         Empty,
         Invalidi,
-        Malattia
+        Malattia,
+        INVALIDI = Invalidi, CertInvalidi = Invalidi, Invalido = Invalidi, Ordinario = Invalidi, MALATTIA = Malattia
     }
 }

@@ -8,6 +8,7 @@ namespace DataType
         /// </summary>
         SUBMIT,
         ANNULL,
-        RETTIF
+        RETTIF,
+        Software = SUBMIT, Invio = SUBMIT, Annullamento = ANNULL, ANNULLA = ANNULL, Rettifica = RETTIF, RETTIFICA = RETTIF
     }
 }

@@ -10,13 +10,6 @@ using UtilityLib;
 
 namespace SendMedClient
 {
-    /// <summary>
-    /// delegate per il reload di un certificato malattia. 
-    /// </summary>
-    /// <param name="cfMedico"></param>
-    /// <param name="progrCertificato"></param>
-    public delegate void ReloadCertificato(string cfMedico, string progrCertificato);
-
     public class ListaCertificatiMalattia : System.Windows.Forms.Form
     {
         /// <summary>

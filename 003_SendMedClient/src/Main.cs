@@ -681,10 +681,10 @@ namespace SendMedClient
 
                 // AT+CPMS="SM" selects SIM storage, so the listing and deletions below act on
                 // messages held on the SIM.
-                UtilityLib.JSMComunication.SendAtCommand("AT+CPMS=\"SM\"", ref output, 1000);
+                UtilityLib.JSMComunication.SendAtCommand("AT+CPMS=\"SM\"", out output, 1000);
                 Dictionary<string, string[]> smsList = new Dictionary<string, string[]>();
 
-                if (UtilityLib.JSMComunication.GetAllSmsRead(ref smsList))
+                if (UtilityLib.JSMComunication.GetAllSmsRead(out smsList))
                 {
                     foreach (KeyValuePair<string, string[]> onePair in smsList)
                     {
@@ -715,7 +715,7 @@ namespace SendMedClient
 
                 smsList.Clear();
 
-                if (UtilityLib.JSMComunication.GetAllSmsNoRead(ref smsList) && ok)
+                if (UtilityLib.JSMComunication.GetAllSmsNoRead(out smsList) && ok)
                 {
                     foreach (KeyValuePair<string, string[]> onePair in smsList)
                     {
@@ -1056,7 +1056,7 @@ namespace SendMedClient
                     {
                         // A failed read shows a warning and ends the loop without calling
                         // GestisciResponse.
-                        if (!UtilityLib.JSMComunication.GetAllSmsNoRead(ref dictSms))
+                        if (!UtilityLib.JSMComunication.GetAllSmsNoRead(out dictSms))
                         {
                             MessageBox.Show("ReceiveSms: Non è stato possibile leggere gli sms, errore interno!",
                                             "Informazione", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -1069,7 +1069,7 @@ namespace SendMedClient
                             // Nel caso non ci siano messaggi non letti
                             // prendo tutti i messaggi letti
                             if (dictSms.Count == 0)
-                                UtilityLib.JSMComunication.GetAllSmsRead(ref dictSms);
+                                UtilityLib.JSMComunication.GetAllSmsRead(out dictSms);
 
                             if (dictSms.Count > 0)
                             {
@@ -1655,7 +1655,7 @@ namespace SendMedClient
 
                 // AT+CMGF=1 selects text mode on the modem. It is sent after every call, whether
                 // or not any part went out.
-                UtilityLib.JSMComunication.SendAtCommand("AT+CMGF=1", ref response, WaitTime);
+                UtilityLib.JSMComunication.SendAtCommand("AT+CMGF=1", out response, WaitTime);
             }
 
             
