@@ -31,9 +31,10 @@ namespace System.Data.OleDb
             }
         }
 
+        // Without a connection string yet, the connection is closed and closing it is harmless.
         public ConnectionState State
         {
-            get { return Sqlite.State; }
+            get { return Sqlite == null ? ConnectionState.Closed : Sqlite.State; }
         }
 
         public void Open()
@@ -43,7 +44,10 @@ namespace System.Data.OleDb
 
         public void Close()
         {
-            Sqlite.Close();
+            if (Sqlite != null)
+            {
+                Sqlite.Close();
+            }
         }
     }
 
