@@ -70,7 +70,7 @@ namespace SendMedClient.Tests
             Assert.Equal(1, DBAccess.LoadDati(CfMedico).Rows.Count);
 
             Assert.Equal("1", DBAccess.UpdateEsito(id, "123456", "OK", TipoCertificato.Ordinario));
-            Assert.True(DBAccess.VerifyCertUpdate(id));
+            Assert.True(DBAccess.VerifyCertUpdate(id, "TABCERTIFICATI"));
             Assert.Equal(1, DBAccess.ResetEsitoCertificato(id, CfMedico, true, TipoCertificato.Ordinario));
             Assert.Equal(DBNull.Value, DBAccess.LoadDati(CfMedico).Rows[0]["numeroCertificato"]);
 
@@ -96,6 +96,8 @@ namespace SendMedClient.Tests
             Assert.Equal(false, dati[41]);
             Assert.Equal(1, DBAccess.LoadDatiMalattia(CfMedico).Rows.Count);
 
+            // A numbered Invalidi certificate with the same progrCertificato doesn't hold back the Malattia result.
+            Assert.Equal("1", DBAccess.UpdateEsito(InsertInvalidi(), "111111", "OK", TipoCertificato.Ordinario));
             Assert.Equal("1", DBAccess.UpdateEsito(id, "654321", "OK", TipoCertificato.Malattia));
             Assert.Equal("1", DBAccess.UpdateAnnullability(id, true));
             DataRow riga = DBAccess.LoadDatiMalattia(CfMedico).Rows[0];

@@ -857,9 +857,9 @@ using UtilityLib;
 
             try
             {
-                // The update runs only when VerifyCertUpdate finds no number yet. Otherwise
-                // nothing is written and the method returns "0".
-                if (!VerifyCertUpdate(idCert))
+                // The update runs only when VerifyCertUpdate finds no number yet in this
+                // certificate's table. Otherwise nothing is written and the method returns "0".
+                if (!VerifyCertUpdate(idCert, table))
                 {
                     objCmd = new OleDbCommand();
                     objCmd.CommandText = sql;
@@ -906,9 +906,7 @@ using UtilityLib;
 
             try
             {
-                // The flag is written only while the certificate has no number; otherwise the
-                // method returns "0".
-                if (!VerifyCertUpdate(idCert))
+                // Only numbered certificates are annulled, so no number check guards the flag.
                 {
                     objCmd = new OleDbCommand();
                     objCmd.CommandText = sql;
@@ -951,9 +949,7 @@ using UtilityLib;
 
             try
             {
-                // The same guard as UpdateAnnullability: a certificate that already has a number
-                // keeps its flag and the method returns "0".
-                if (!VerifyCertUpdate(idCert))
+                // As in UpdateAnnullability, no number check guards the flag.
                 {
                     objCmd = new OleDbCommand();
                     objCmd.CommandText = sql;
@@ -1080,11 +1076,10 @@ using UtilityLib;
         }
 
         /// <summary>
-        /// Reports true when the certificate already has a non-empty numeroCertificato. It always
-        /// reads the ordinary-certificate table, whatever type the caller is working on. NULL and
-        /// "" both count as not numbered.
+        /// Reports true when the certificate already has a non-empty numeroCertificato in the
+        /// given table. NULL and "" both count as not numbered.
         /// </summary>
-        public static bool VerifyCertUpdate(string progrCertificato)
+        public static bool VerifyCertUpdate(string progrCertificato, string table)
         {
             string sql = null;
             OleDbCommand objCmd = null;
@@ -1094,7 +1089,7 @@ using UtilityLib;
 
             result = string.Empty;
 
-            sql = "SELECT numeroCertificato FROM " + nameCertTable + " WHERE progrCertificato =@progrCertificato";
+            sql = "SELECT numeroCertificato FROM " + table + " WHERE progrCertificato =@progrCertificato";
 
             try
             {
