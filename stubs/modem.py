@@ -13,7 +13,7 @@ CRE SIN" to 40916 on TIM, "SALDO" to 4155 on WIND) is answered with a stored SMS
 Mono's SerialPort.ReadExisting() blocks while nothing is pending, so while the line is idle the
 modem writes "\r\n" every 50 ms (never inside a reply: each reply goes out in one piece).
 It stops when its parent process ends.
-    python3 stubs/modem.py --inps +39NUMBER [--stato DIR] [--operatore TIM|WIND] [--credito 10]
+    python3 stubs/modem.py --inps +39NUMBER [--stato DIR] [--ini FILE] [--operatore TIM|WIND] [--credito 10]
 """
 import argparse
 import datetime
@@ -168,10 +168,11 @@ def main():
     ap = argparse.ArgumentParser(description="Stand-in GSM modem on a pseudo-terminal.")
     ap.add_argument("--inps", required=True, help="number of the INPS service (NUM_JSM_SERVER)")
     ap.add_argument("--stato", default=inps.STATO, help="state folder of the INPS stand-in")
+    ap.add_argument("--ini", default=inps.INI, help="settings of the INPS stand-in (PINs)")
     ap.add_argument("--operatore", default="TIM", choices=sorted(RICHIESTA_CREDITO))
     ap.add_argument("--credito", type=float, default=10.0, help="credit in euro")
     a = ap.parse_args()
-    modem = Modem(inps.ServizioInps(a.stato), a.inps, a.operatore, a.credito)
+    modem = Modem(inps.ServizioInps(a.stato, a.ini), a.inps, a.operatore, a.credito)
 
     master, slave = pty.openpty()
     tty.setraw(slave)
