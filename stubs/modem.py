@@ -34,7 +34,7 @@ GSM = ("@£$¥èéùìòÇ\nØø\rÅåΔ_ΦΓΛΩΠΨΣΘΞ\x1bÆæßÉ !\"#¤%&
 GSM_ESTESO = {0x0A: "\f", 0x14: "^", 0x28: "{", 0x29: "}", 0x2F: "\\", 0x3C: "[", 0x3D: "~",
               0x3E: "]", 0x40: "|", 0x65: "€"}
 RICHIESTA_CREDITO = {"TIM": ("40916", "PRE CRE SIN"), "WIND": ("4155", "SALDO")}
-COSTO_SMS = 0.15
+COSTO_SMS = 15                     # euro cents
 
 
 def decodifica_pdu(esadecimale):
@@ -69,7 +69,7 @@ def decodifica_pdu(esadecimale):
 class Modem:
     def __init__(self, servizio, numero_inps, operatore, credito):
         self.servizio, self.numero_inps = servizio, numero_inps
-        self.operatore, self.credito = operatore, credito
+        self.operatore, self.credito = operatore, round(credito * 100)
         self.memorie = {"ME": {}, "SM": {}}
         self.cmgf, self.memoria, self.invio, self.mr = 0, "SM", None, 0
 
@@ -140,14 +140,17 @@ class Modem:
             numero, testo = parametro, corpo
         log("SMS a", numero, repr(testo))
         if RICHIESTA_CREDITO.get(self.operatore) == (numero, testo.strip().upper()):
-            self.memorizza(numero, "Credito residuo: %s euro" % ("%.2f" % self.credito).replace(".", ","))
+            self.memorizza(numero, "Credito residuo: %d,%02d euro" % divmod(self.credito, 100))
         elif self.credito < COSTO_SMS:
             return "\r\n+CMS ERROR: 500\r\n"
         else:
             self.credito -= COSTO_SMS
             if numero.lstrip("+") == self.numero_inps.lstrip("+"):
-                for risposta in self.servizio.ricevi(testo):
-                    self.memorizza(self.numero_inps, risposta)
+                try:
+                    for risposta in self.servizio.ricevi(testo):
+                        self.memorizza(self.numero_inps, risposta)
+                except Exception as e:  # a request the service cannot read gets no reply
+                    log("INPS:", repr(e))
         self.mr = (self.mr + 1) % 256
         return "\r\n+CMGS: %d\r\n\r\nOK\r\n" % self.mr
 
