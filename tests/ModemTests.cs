@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using DataType;
 using UtilityLib;
 using Xunit;
 
@@ -54,6 +56,48 @@ namespace SendMedClient.Tests
             _modem.Kill();
             Environment.CurrentDirectory = _cwd;
             Directory.Delete(_cartella, true);
+        }
+
+        // Sends an Invalidi certificate (id 12, doctor BNCLCU70A01F205X) with the given PIN and reads
+        // the reply back as Main.ReceiveSms does.
+        private static SMSResponse InviaCertificato(string pin)
+        {
+            SMSEncapsulation smsEnc = new SMSEncapsulation();
+            Encryption enc = new Encryption();
+            string dati = string.Join("#", enc.RijndaelEncrypt("ROSSI"), enc.RijndaelEncrypt("MARIO"), "M",
+                enc.RijndaelEncrypt("RSSMRA80A01H501U"), enc.RijndaelEncrypt("01/01/1980"), enc.RijndaelEncrypt("H501"), "RM",
+                enc.RijndaelEncrypt("80380000001234567890"), "201", "anamnesi", "obiettivita", "diagnosi", "250;;;;;", "",
+                "C1;", "terapia", "FR1;", "ROMA", "05/03/2026", "BIANCHI", "LUCA", "4567", "MI");
+
+            foreach (object sms in smsEnc.SplitDati(smsEnc.InpsKeyInvalidi, pin, dati, "BNCLCU70A01F205X", "12", TipoServizio.SUBMIT))
+                Assert.True(JSMComunication.SendSmsWithPdu(NumeroInps, sms.ToString()));
+
+            Dictionary<string, string[]> ricevuti;
+            Assert.True(JSMComunication.GetAllSmsNoRead(out ricevuti));
+            return smsEnc.ParseResponse(smsEnc.InpsKeyInvalidi,
+                ricevuti["SM"][0].Split(',')[5].Split('"')[1].TrimEnd("OK".ToCharArray()));
+        }
+
+        [Fact]
+        public void CertificatoInviatoPerSms_RispostaConProtocollo()
+        {
+            SMSResponse risposta = InviaCertificato("12345678");
+
+            Assert.Equal("BNCLCU70A01F205X", risposta.CodiceFiscale);
+            Assert.Equal("12", risposta.IdCertificato);
+            Assert.Equal(TipoServizio.SUBMIT, risposta.Servizio);
+            Assert.NotEmpty(risposta.ProtocolloCertificato);
+            Assert.Equal("SUBMIT OK " + risposta.ProtocolloCertificato, risposta.Esito);
+        }
+
+        [Fact]
+        public void PinErrato_RispostaKoSenzaProtocollo()
+        {
+            SMSResponse risposta = InviaCertificato("00000000");
+
+            Assert.StartsWith("KO " + ErrorCode.AUTENTICAZIONEERRATA.ToString("G"), risposta.Esito);
+            Assert.Equal("", risposta.ProtocolloCertificato);
+            Assert.Equal("12", risposta.IdCertificato);
         }
 
         [Fact]
