@@ -62,5 +62,80 @@ namespace SendMedClient.Tests
             Testo(uc, "tBComuneDelegato", "ROMA");
             Assert.Equal("00184", Campo<ComboBox>(uc, "cBCAPDelegato").Text);
         }
+
+        [Fact]
+        public void VerificaDatiInvalidi_DataDiNascitaMancanteOCfNonCorrispondente_MessaggioENienteSalvato()
+        {
+            Clic("Invalidi");
+            CompilaInvalidi();
+            UCNuovoCertificatoInvalidi uc = main.UcNuovoCertificatoInvalidi;
+            Testo(uc, "txtDataNascita", "");
+            Clic("cmdSalvaCert");
+            // The codice fiscale is rebuilt from the data: MARCO is not MARIO.
+            Testo(uc, "txtDataNascita", "01/01/1980");
+            Testo(uc, "txtNome", "MARCO");
+            Clic("cmdSalvaCert");
+
+            Assert.Equal(new[] { "Codice Fiscale del paziente non è corretto! Verificare i dati inseriti!",
+                                 "Codice Fiscale del paziente non è corretto! Verificare i dati inseriti!" }, dialoghi.Messaggi);
+            Assert.Equal(0, DBAccess.LoadDati(CfMedico).Rows.Count);
+        }
+
+        [Fact]
+        public void VerificaDatiMalattia_DataDiNascitaMancanteOCfNonCorrispondente_MessaggioENienteSalvato()
+        {
+            Clic("Malattia");
+            CompilaMalattia();
+            UCNuovoCertificatoMalattia uc = main.UcNuovoCertificatoMalattia;
+            Testo(uc, "txtDataNascita", "");
+            Clic("cmdSalvaCert");
+            Testo(uc, "txtDataNascita", "01/08/1985");
+            Campo<RadioButton>(uc, "optM").Checked = true;
+            Clic("cmdSalvaCert");
+
+            Assert.Equal(new[] { "Inserire il campo Data di Nascita del Paziente!",
+                                 "Codice Fiscale del paziente non è corretto! Verificare i dati inseriti!" }, dialoghi.Messaggi);
+            Assert.Equal(0, DBAccess.LoadDatiMalattia(CfMedico).Rows.Count);
+        }
+
+        [Fact]
+        public void SalvaInvalidi_NuovoInserito_SalvatoAggiornatoDopoLaDomanda_InviatoRifiutato()
+        {
+            Clic("Invalidi");
+            CompilaInvalidi();
+            Clic("cmdSalvaCert");
+            Testo(main.UcNuovoCertificatoInvalidi, "txtLuogo", "MILANO");
+            Clic("cmdSalvaCert");
+            // Once sent, it is no longer overwritten.
+            DBAccessTests.Sqlite("UPDATE TABCERTIFICATI SET dataOraInvio = '05/03/2026 10:00:00'");
+            Testo(main.UcNuovoCertificatoInvalidi, "txtLuogo", "TORINO");
+            Clic("cmdSalvaCert");
+
+            Assert.Equal(new[] { "I dati sono stati salvati.", "Il certificato esiste. " + Environment.NewLine + "Sovrascrivere i dati?", "I dati sono stati aggiornati.",
+                                 "Il certificato non può essere modificato " + Environment.NewLine + "in quanto è stato già stato inviato!" }, dialoghi.Messaggi);
+            DataTable righe = DBAccess.LoadDati(CfMedico);
+            Assert.Equal(1, righe.Rows.Count);
+            Assert.Equal("MILANO", DBAccess.LoadCertificato(CfMedico, main.IdCert, TipoCertificato.Ordinario)[17]);
+        }
+
+        [Fact]
+        public void SalvaMalattia_NuovoInserito_SalvatoAggiornatoDopoLaDomanda()
+        {
+            Clic("Malattia");
+            CompilaMalattia();
+            Clic("cmdSalvaCert");
+            Testo(main.UcNuovoCertificatoMalattia, "txtLuogo", "MILANO");
+            // Cancel keeps what is stored; OK overwrites it.
+            dialoghi.Rispondi("Sovrascrivere", DialogResult.Cancel);
+            Clic("cmdSalvaCert");
+            Assert.Equal("ROMA", DBAccess.LoadCertificato(CfMedico, main.IdCert, TipoCertificato.Malattia)[12]);
+            dialoghi.Rispondi("Sovrascrivere", DialogResult.OK);
+            Clic("cmdSalvaCert");
+
+            Assert.Equal(new[] { "I dati sono stati salvati.", "Il certificato esiste. " + Environment.NewLine + "Sovrascrivere i dati?",
+                                 "Il certificato esiste. " + Environment.NewLine + "Sovrascrivere i dati?", "I dati sono stati aggiornati." }, dialoghi.Messaggi);
+            Assert.Equal(1, DBAccess.LoadDatiMalattia(CfMedico).Rows.Count);
+            Assert.Equal("MILANO", DBAccess.LoadCertificato(CfMedico, main.IdCert, TipoCertificato.Malattia)[12]);
+        }
     }
 }

@@ -163,7 +163,7 @@ namespace SendMedClient.Tests
                 "BIANCHI", "LUCA", "4567", CfMedico, "ulteriore", "MI");
         }
 
-        private static string Sqlite(string sql)
+        internal static string Sqlite(string sql)
         {
             ProcessStartInfo sqlite = new ProcessStartInfo("sqlite3", "dbMed.mdb \"" + sql + "\"");
             sqlite.WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory;

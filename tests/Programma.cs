@@ -19,7 +19,7 @@ namespace SendMedClient.Tests
     /// </summary>
     public abstract class Programma : IDisposable
     {
-        protected const string CfMedico = "BNCLCU70A01F205X";
+        protected const string CfMedico = "BNCLCU70A01F205R";
         protected const string NumeroInps = "+393399999999";
         protected readonly Main main;
         protected readonly Dialoghi dialoghi;
@@ -129,7 +129,7 @@ namespace SendMedClient.Tests
             Testo(uc, "txtCognome", "VERDI");
             Testo(uc, "txtNome", "ANNA");
             Campo<RadioButton>(uc, "optF").Checked = true;
-            Testo(uc, "txtCF", "VRDNNA85M41H501Z");
+            Testo(uc, "txtCF", "VRDNNA85M41H501D");
             Testo(uc, "txtDataNascita", "01/08/1985");
             Testo(uc, "txtLuogoNascita", "ROMA");
             Testo(uc, "txtPvNascita", "RM");

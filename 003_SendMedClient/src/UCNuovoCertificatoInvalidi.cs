@@ -2303,8 +2303,17 @@ namespace SendMedClient
             try
             {
                 // Forces TypeValidationCompleted to fire now, so IsDataDocumentoValid matches the
-                // current text before it is read further down.
-                txtData.ValidateText();
+                // current text before it is read further down. Mono's WinForms does not implement
+                // ValidateText: there the text is parsed as its ValidatingType, DateTime, would be.
+                try
+                {
+                    txtData.ValidateText();
+                }
+                catch (NotImplementedException)
+                {
+                    DateTime data;
+                    IsDataDocumentoValid = DateTime.TryParse(txtData.Text, out data);
+                }
                 // Every check is gated on resultVerifica, so only the first failing rule shows a
                 // message, and the remaining checks just fall through.
                 if (string.IsNullOrEmpty(txtCF.Text) && resultVerifica)
@@ -2329,12 +2338,14 @@ namespace SendMedClient
 
                     // Recomputes the codice fiscale from name, surname, sex, birth date and
                     // birthplace and requires an exact match with the typed value, compared in
-                    // upper case. The birth date must be in dd/MM/yyyy form.
-                    if (txtCF.Text.ToUpper() !=
+                    // upper case. The birth date must be in dd/MM/yyyy form: a blank or invalid
+                    // one leaves the code unmatched.
+                    DateTime nascita;
+                    if ((!DateTime.TryParseExact(txtDataNascita.Text, "dd/MM/yyyy", null, System.Globalization.DateTimeStyles.None, out nascita) ||
+                         txtCF.Text.ToUpper() !=
                         validator.GetCodiceFiscale(nome, cognome, optM.Checked,
-                                                              DateTime.ParseExact(txtDataNascita.Text, "dd/MM/yyyy",
-                                                                                  null),
-                                                              txtLuogoNascita.Text) && resultVerifica)
+                                                              nascita,
+                                                              txtLuogoNascita.Text)) && resultVerifica)
                     {
                         resultVerifica = false;
                         MessageBox.Show("Codice Fiscale del paziente non è corretto! Verificare i dati inseriti!",

@@ -2807,10 +2807,10 @@ namespace SendMedClient
                     cognome = txtCognome.Text.Replace("'", "");
 
                     // The expected tax code is rebuilt from name, surname, sex, birth date and
-                    // birthplace, with apostrophes dropped from the names. The birth date is
-                    // parsed here with ParseExact, before its own blank check further down. A
-                    // blank or partial date throws and ends the checks in the outer catch.
-                    if (!(txtCF.Text.ToUpper() == CF.GetCodiceFiscale(nome, cognome, optM.Checked, DateTime.ParseExact(txtDataNascita.Text, "dd/MM/yyyy", null), txtLuogoNascita.Text)) && result)
+                    // birthplace, with apostrophes dropped from the names. Only a valid dd/MM/yyyy
+                    // birth date is used: any other is left to the birth date's own check below.
+                    DateTime nascita;
+                    if (DateTime.TryParseExact(txtDataNascita.Text, "dd/MM/yyyy", null, System.Globalization.DateTimeStyles.None, out nascita) && !(txtCF.Text.ToUpper() == CF.GetCodiceFiscale(nome, cognome, optM.Checked, nascita, txtLuogoNascita.Text)) && result)
                     {
                         result = false;
                         MessageBox.Show("Codice Fiscale del paziente non è corretto! Verificare i dati inseriti!", "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Warning);
