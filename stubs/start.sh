@@ -49,10 +49,6 @@ if [ -z "$numero" ]; then
 	exit 1
 fi
 
-# Main_Load saves the port it finds in COMPORT and ReceiveSms reads it back, but Mono's
-# ConfigurationManager.RefreshSection does not reload appSettings: the port is written beforehand.
-sed -i 's|\(key="COMPORT" value="\)[^"]*"|\1/dev/ttyUSB0"|' "$bin/SendMedClient.exe.config"
-
 python3 "$radice/stubs/modem.py" --inps "$numero" >"$stato/pty" 2>>"$stato/modem.log" &
 modem=$!
 trap 'kill $modem 2>/dev/null || true' EXIT
