@@ -126,7 +126,7 @@ class ServizioInps:
             if chiave == CHIAVE_MALATTIA:
                 servizio, resto = resto[:1], resto[1:]
             if id_sms == "00":
-                self.richieste[(chiave, id_cert)] = dict(num=int(num), cifratura=cifratura,
+                self.richieste[(chiave, id_cert)] = dict(num=int(num), cifratura=cifratura, versione=versione,
                                                          servizio=servizio, cred={}, dati={})
             richiesta = self.richieste.get((chiave, id_cert))
             if richiesta is None:
@@ -159,6 +159,9 @@ class ServizioInps:
         id_cert = id_cert.lstrip("0") or "0"  # the client's key, as Main.IdCert holds it
         medico = None
         try:
+            versioni = ini.get("servizio", "versioniclient", fallback="").split()
+            if versioni and richiesta["versione"] not in versioni:
+                raise Ko("CLIENTNONVALIDO", "versione del client non accettata")
             if richiesta["cifratura"] == "1" and ini.get("servizio", "cifratura1", fallback="si").strip() == "no":
                 raise Ko("VERSIONECLIENT", "cifratura 1 non accettata")
             credenziali = self.credenziali(richiesta)
@@ -217,6 +220,8 @@ class ServizioInps:
 
     def invalidi(self, campi, medico, id_cert):
         chiari = self.controlla(campi, 23, (0, 1, 3, 4, 5, 7), {4: "di nascita", 18: "del certificato"})
+        if not re.match(r"^\d{20}$", chiari[7]):
+            raise Ko("FASEACCETTAZIONE", "tessera sanitaria non valida")
         return "SUBMIT OK " + self.registra("IN", medico, id_cert, chiari[3])
 
     def malattia(self, campi, medico, id_cert):

@@ -50,5 +50,82 @@ namespace SendMedClient.Tests
             Assert.DoesNotContain(sms, s => s.Contains("ROSSI") || s.Contains("RSSMRA80A01H501U"));
             Assert.True(Campo<Panel>(main, "panelMenuMain").Visible);
         }
+
+        [Theory]
+        [InlineData("87654321", "", "80380000001234567890", "AUTENTICAZIONEERRATA", "Si è verificato un errore durante l'autenticazione.")]
+        [InlineData("12345678", "versioniclient = 11", "80380000001234567890", "CLIENTNONVALIDO", "Il client che si usa non è più valido.")]
+        [InlineData("12345678", "", "8038000000123456789", "FASEACCETTAZIONE", "durante la fase di accettazione del centro servizi")]
+        public void InviaInvalidi_Rifiutato_MessaggioDelCodiceEdEsito(string pin, string servizio, string tessera, string codice, string messaggio)
+        {
+            dialoghi.Pin = pin;
+            Servizio(servizio);
+            Clic("Invalidi");
+            CompilaInvalidi();
+            Testo(main.UcNuovoCertificatoInvalidi, "txtCodTesseraSanitaria", tessera);
+
+            Clic("cmdInviaCert");
+            AttendiEsito();
+
+            Assert.Equal(2, dialoghi.Messaggi.Count);
+            Assert.Contains(messaggio, dialoghi.Messaggi[1]);
+            Assert.Contains("Errore: KO " + codice, dialoghi.Messaggi[1]);
+            DataRow riga = DBAccess.LoadDati(CfMedico).Rows[0];
+            Assert.StartsWith("KO " + codice, riga["esitoInvio"].ToString());
+            Assert.Equal("", riga["numeroCertificato"].ToString());
+        }
+
+        [Fact]
+        public void InviaInvalidi_CifraturaErrata_RigeneratoERinviato_Accettato()
+        {
+            // Cipher mode 2 with an "SMS Auth Token.cer" of a key the service no longer holds...
+            Cifratura("2");
+            string vecchio = Path.Combine(cartella, "vecchio");
+            Python("inps.py", "--provision", vecchio, "--stato", vecchio).WaitForExit();
+            File.Copy(Path.Combine(vecchio, "SMS Auth Token.cer"), Path.Combine(cartella, "SMS Auth Token.cer"), true);
+            // ...renewed while the reply is awaited.
+            dialoghi.Prima("Attendere il messaggio di esito", () => Python("inps.py", "--provision", cartella, "--stato", cartella).WaitForExit());
+            Clic("Invalidi");
+            CompilaInvalidi();
+
+            Clic("cmdInviaCert");
+            AttendiEsito();
+
+            Assert.Equal(2, dialoghi.Messaggi.Count);
+            Assert.Contains("Il certificato è stato accettato.", dialoghi.Messaggi[1]);
+            DataRow riga = DBAccess.LoadDati(CfMedico).Rows[0];
+            Assert.Equal("SUBMIT OK " + riga["numeroCertificato"], riga["esitoInvio"]);
+            // Two requests, each with the two headers of mode 2.
+            Assert.Equal(4, SmsInviati().Count(s => s.Contains(")Z9W9(0") && s.Contains("00001102")));
+        }
+
+        [Fact]
+        public void InviaInvalidi_VersioneClient_CertificatoAzzerato_RinviatoDallaListaConIlCertificatoRsa_Accettato()
+        {
+            Servizio("cifratura1 = no");
+            Clic("Invalidi");
+            CompilaInvalidi();
+            Clic("cmdInviaCert");
+            AttendiEsito();
+
+            Assert.Contains("Provare a reinviare il certificato", dialoghi.Messaggi[1]);
+            DataRow riga = DBAccess.LoadDati(CfMedico).Rows[0];
+            Assert.Equal("", riga["esitoInvio"].ToString() + riga["dataOraInvio"]);
+
+            // Reopened from the list and sent again, now in cipher mode 2.
+            dialoghi.Quando<ListaCertificatiInvalidi>(lista =>
+            {
+                Campo<DataGridView>(lista, "dgvCertificati").Rows[0].Selected = true;
+                Campo<Button>(lista, "btnReload").PerformClick();
+            });
+            Clic("cmdListaCertificato");
+            Clic("tSMListaInvalidi");
+            Clic("cmdInviaCert");
+            AttendiEsito();
+
+            Assert.Contains("Il certificato è stato accettato.", dialoghi.Messaggi[3]);
+            riga = DBAccess.LoadDati(CfMedico).Rows[0];
+            Assert.Equal("SUBMIT OK " + riga["numeroCertificato"], riga["esitoInvio"]);
+            Assert.Equal(2, SmsInviati().Count(s => s.Contains("00001102")));
+        }
     }
 }

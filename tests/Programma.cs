@@ -27,6 +27,7 @@ namespace SendMedClient.Tests
         protected readonly string stubs;
         private readonly string _cwd = Environment.CurrentDirectory;
         private readonly Process _modem;
+        private bool _cifraturaCambiata;
 
         protected Programma()
         {
@@ -66,6 +67,8 @@ namespace SendMedClient.Tests
         {
             dialoghi.Dispose();
             Main.receiving = false;
+            if (_cifraturaCambiata)
+                Cifratura("1");
             if (!main.IsDisposed)
                 main.Dispose();
             JSMComunication.SerialPort.Close();
@@ -73,6 +76,16 @@ namespace SendMedClient.Tests
             Environment.CurrentDirectory = _cwd;
             Directory.Delete(cartella, true);
             Assert.Empty(dialoghi.Errori);
+        }
+
+        /// <summary>
+        /// CIFRATURAPRIMOSMSATTUALE written into this test host's configuration as Main writes it
+        /// on a VERSIONECLIENT reply; the test's end writes "1" back.
+        /// </summary>
+        protected void Cifratura(string modo)
+        {
+            _cifraturaCambiata = true;
+            typeof(Main).GetMethod("AggiornaCriptoVersioneConfig", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { modo });
         }
 
         /// <summary>Settings of the INPS stand-in (stubs/inps.ini): the PIN, plus the given lines.</summary>

@@ -1427,9 +1427,10 @@ namespace SendMedClient
                                             MessageBox.Show("GestisciResponse: Non è stato possibile inviare gli sms, Port chiusa!",
                                                        "Errore", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                         }
-                                        //Attivata la Ricezione degli Sms.
+                                        //Attivata la Ricezione degli Sms. This runs on the
+                                        // reply worker, still busy, so its reply is read here.
                                         else
-                                            StartReceiveSms();
+                                            ReceiveSms();
                                     }
                                 }
                             }
