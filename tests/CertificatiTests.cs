@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Reflection;
 using System.Windows.Forms;
 using DataType;
 using Xunit;
@@ -136,6 +137,119 @@ namespace SendMedClient.Tests
                                  "Il certificato esiste. " + Environment.NewLine + "Sovrascrivere i dati?", "I dati sono stati aggiornati." }, dialoghi.Messaggi);
             Assert.Equal(1, DBAccess.LoadDatiMalattia(CfMedico).Rows.Count);
             Assert.Equal("MILANO", DBAccess.LoadCertificato(CfMedico, main.IdCert, TipoCertificato.Malattia)[12]);
+        }
+
+        [Fact]
+        public void CancellaCampi_SvuotaIlModuloTranneIlMedico_NuovoCertificato()
+        {
+            Clic("Invalidi");
+            CompilaInvalidi();
+            Clic("cmdSalvaCert");
+
+            Clic("cmdAnnullaCert");
+
+            UCNuovoCertificatoInvalidi uc = main.UcNuovoCertificatoInvalidi;
+            Assert.Equal("", Campo<TextBox>(uc, "txtCognome").Text + Campo<TextBox>(uc, "txtCF").Text + Campo<TextBox>(uc, "txtLuogo").Text);
+            Assert.Equal("", Campo<TextBox>(uc, "txtCodice1").Text);
+            Assert.False(Campo<CheckBox>(uc, "cboxC1").Checked);
+            Assert.Equal("BIANCHI", Campo<TextBox>(uc, "txtCognomeMedico").Text);
+            Assert.Equal(CfMedico, Campo<TextBox>(uc, "txtCfMedico").Text);
+            Assert.Equal("", main.IdCert);
+            Assert.True(Abilitato("cmdSalvaCert") && Abilitato("cmdInviaCert"));
+        }
+
+        [Fact]
+        public void Home_TornaAlMenu_Esci_ChiudeIlProgramma()
+        {
+            Clic("Malattia");
+
+            Clic("cmdHome");
+            Assert.True(Campo<Panel>(main, "panelMenuMain").Visible);
+            Assert.False(Campo<Panel>(main, "panelMenuNuovoCertificato").Visible);
+            Assert.Equal(0, Campo<Panel>(main, "PContainer").Controls.Count);
+
+            Clic("cmdExit");
+            Assert.True(main.IsDisposed);
+        }
+
+        [Fact]
+        public void ListaInvalidi_CertificatiDelMedico_Filtro_CancellaUnNonInviato_RiapreUnInviato()
+        {
+            string inviato = DBAccess.InsertDati(false, null, "ROSSI", "MARIO", "M", "RSSMRA80A01H501U", "01/01/1980", "ROMA", "RM", "80380000001234567890", "201",
+                "DIABETE", "BUONA", "DIABETE TIPO 2", "INSULINA", "250.00;;;;;", "C1;", "FR1;", "ROMA", "13/12/2026", "BIANCHI", "LUCA", "4567", CfMedico, "", "MI");
+            DBAccess.UpdateEsito(inviato, "2026IN00001", "SUBMIT OK 2026IN00001", TipoCertificato.Ordinario);
+            DBAccessTests.Sqlite("UPDATE TABCERTIFICATI SET dataOraInvio = '13/12/2026 10:00:00'");
+            DBAccess.InsertDati(false, null, "VERDI", "ANNA", "F", "VRDNNA85M41H501D", "01/08/1985", "ROMA", "RM", "80380000009876543210", "201",
+                "", "", "", "", "250.00;;;;;", "C1;", "FR1;", "ROMA", "14/12/2026", "BIANCHI", "LUCA", "4567", CfMedico, "", "MI");
+            DBAccess.InsertDati(false, null, "NERI", "PAOLO", "M", "NREPLA70A01H501X", "01/01/1970", "ROMA", "RM", "80380000001111111111", "201",
+                "", "", "", "", "250.00;;;;;", "C1;", "FR1;", "ROMA", "14/12/2026", "GIALLI", "ENZO", "1234", "GLLNZE60A01H501X", "", "RM");
+
+            int tutti = 0, filtrati = 0, rimasti = 0;
+            Lista<ListaCertificatiInvalidi>("tSMListaInvalidi", lista =>
+            {
+                DataGridView righe = Campo<DataGridView>(lista, "dgvCertificati");
+                tutti = righe.Rows.Count;
+                Testo(lista, "txtCognome", "VERDI");
+                Campo<Button>(lista, "btnCerca").PerformClick();
+                filtrati = righe.Rows.Count;
+                // The doctor clicks the delete icon of the row.
+                typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(righe, new object[] { new DataGridViewCellEventArgs(0, 0) });
+                rimasti = righe.Rows.Count;
+                Riapri(lista, 0);
+            });
+
+            Assert.Equal(2, tutti);
+            Assert.Equal(1, filtrati);
+            Assert.Equal(1, rimasti);
+            Assert.Equal(new[] { "Si sta cancellando un certificato." + Environment.NewLine + "Procedere con l'operazione?",
+                                 "Il certificato è stato cancellato con successo." }, dialoghi.Messaggi);
+            UCNuovoCertificatoInvalidi uc = main.UcNuovoCertificatoInvalidi;
+            Assert.Same(uc, main.ActiveCertificato);
+            Assert.Equal("2026IN00001", Campo<TextBox>(uc, "txtNumCertificato").Text);
+            Assert.Equal("ROSSI", Campo<TextBox>(uc, "txtCognome").Text);
+            Assert.True(Campo<CheckBox>(uc, "cboxFR1").Checked);
+            Assert.False(Abilitato("cmdSalvaCert") || Abilitato("cmdInviaCert"));
+            Assert.True(Abilitato("btnPrint"));
+        }
+
+        [Fact]
+        public void ListaMalattia_Filtro_RiapreUnInviatoPoiUnNonInviato_PulsantiDiConseguenza()
+        {
+            VisualCert cert = new VisualCert();
+            cert.Cognome = "VERDI"; cert.Nome = "ANNA"; cert.Sesso = "F"; cert.CF = "VRDNNA85M41H501D"; cert.DataNascita = "01/08/1985";
+            cert.CfMedico = CfMedico; cert.CognomeMedico = "BIANCHI"; cert.NomeMedico = "LUCA"; cert.Data = "14/12/2026";
+            cert.DataAmmalatoStart = "14/12/2026"; cert.DataAmmalatoEnd = "18/12/2026"; cert.Trattamento = "Iniz"; cert.TipoVisita = "Amb";
+            cert.CodiceNosologico = DBAccess.SelectCodiceCompleto(DBAccess.SelectPatologia(DBAccess.SelectRamo().Rows[2][0].ToString(), "").Rows[1][0].ToString()).Rows[0][0].ToString();
+            cert.ComuneResidenza = "ROMA"; cert.CAP = "00185";
+            DBAccess.UpdateCertMalattia(cert, true, DBAccess.InsertDatiMalattia(cert));
+            DBAccess.UpdateEsito("1", "2026MA00001", "SUBMIT OK 2026MA00001", TipoCertificato.Malattia);
+            cert.Cognome = "ROSSI"; cert.Nome = "MARIO"; cert.CF = "RSSMRA80A01H501U"; cert.DataNascita = "01/01/1980";
+            DBAccess.InsertDatiMalattia(cert);
+
+            int tutti = 0, filtrati = 0;
+            Lista<ListaCertificatiMalattia>("tSMListaMalattia", lista =>
+            {
+                DataGridView righe = Campo<DataGridView>(lista, "dgvCertificati");
+                tutti = righe.Rows.Count;
+                Testo(lista, "txtCognome", "VERDI");
+                Testo(lista, "txtNome", "ANNA");
+                Testo(lista, "mDataNascita", "01/08/1985");
+                Campo<Button>(lista, "btnCerca").PerformClick();
+                filtrati = righe.Rows.Count;
+                Riapri(lista, 0);
+            });
+            Assert.Equal(2, tutti);
+            Assert.Equal(1, filtrati);
+            Assert.Equal("2026MA00001", Campo<TextBox>(main.UcNuovoCertificatoMalattia, "txtNumCertificato").Text);
+            Assert.False(Abilitato("cmdSalvaCert") || Abilitato("cmdInviaCert"));
+            Assert.True(Abilitato("btnPrint"));
+
+            // The unsent one, reopened next, can be saved and sent.
+            Lista<ListaCertificatiMalattia>("tSMListaMalattia", lista => Riapri(lista, 1));
+            Assert.Equal("ROSSI", Campo<TextBox>(main.UcNuovoCertificatoMalattia, "txtCognome").Text);
+            Assert.True(Abilitato("cmdSalvaCert") && Abilitato("cmdInviaCert"));
+            Assert.False(Abilitato("btnPrint"));
         }
     }
 }

@@ -112,13 +112,7 @@ namespace SendMedClient.Tests
             Assert.Equal("", riga["esitoInvio"].ToString() + riga["dataOraInvio"]);
 
             // Reopened from the list and sent again, now in cipher mode 2.
-            dialoghi.Quando<ListaCertificatiInvalidi>(lista =>
-            {
-                Campo<DataGridView>(lista, "dgvCertificati").Rows[0].Selected = true;
-                Campo<Button>(lista, "btnReload").PerformClick();
-            });
-            Clic("cmdListaCertificato");
-            Clic("tSMListaInvalidi");
+            Lista<ListaCertificatiInvalidi>("tSMListaInvalidi", lista => Riapri(lista, 0));
             Clic("cmdInviaCert");
             AttendiEsito();
 
@@ -126,6 +120,40 @@ namespace SendMedClient.Tests
             riga = DBAccess.LoadDati(CfMedico).Rows[0];
             Assert.Equal("SUBMIT OK " + riga["numeroCertificato"], riga["esitoInvio"]);
             Assert.Equal(2, SmsInviati().Count(s => s.Contains("00001102")));
+        }
+
+        [Fact]
+        public void AnnullaMalattia_InviatoRiapertoDallaLista_AnnullOk_BarratoNellaLista()
+        {
+            Clic("Malattia");
+            CompilaMalattia();
+            Clic("cmdInviaCert");
+            AttendiEsito();
+            Assert.Contains("Il certificato è stato accettato.", dialoghi.Messaggi[1]);
+            string numero = DBAccess.LoadDatiMalattia(CfMedico).Rows[0]["numeroCertificato"].ToString();
+            Assert.StartsWith(DateTime.Today.Year + "MA", numero);
+
+            Lista<ListaCertificatiMalattia>("tSMListaMalattia", lista => Riapri(lista, 0));
+            Button annulla = Campo<Button>(main.UcNuovoCertificatoMalattia, "bAnnulla");
+            Assert.True(annulla.Visible && annulla.Enabled);
+            annulla.PerformClick();
+            AttendiEsito();
+
+            Assert.Equal(new[] { "Si sta procedendo con l'Annullamento del Certificato, Continuare? ",
+                                 "E' stata inoltrata la richiesta di Annullamento per il certificato " + numero + Environment.NewLine + "A breve riceverà un messaggio di esito ",
+                                 "Il certificato è stato Annullato!" }, dialoghi.Messaggi.Skip(2));
+            // The request: header with TipoServizio ANNULL (1), then the number, the patient and the date.
+            Assert.Contains(SmsInviati(), s => s.Contains(")I7Y4( 00") && s.Contains("000011011"));
+            Assert.True(Boolean.Parse(DBAccess.LoadDatiMalattia(CfMedico).Rows[0]["Annullato"].ToString()));
+            Assert.False(annulla.Enabled);
+
+            bool barrato = false;
+            Lista<ListaCertificatiMalattia>("tSMListaMalattia", lista =>
+            {
+                barrato = Campo<DataGridView>(lista, "dgvCertificati")["NumeroCertificato", 0].Style.Font.Strikeout;
+                lista.Close();
+            });
+            Assert.True(barrato);
         }
     }
 }

@@ -184,6 +184,21 @@ namespace SendMedClient.Tests
             return Campo<Control>(main, nome).Enabled;
         }
 
+        /// <summary>Lista → Invalidi/Malattia (voce): the list opens modal and azione runs on it.</summary>
+        protected void Lista<T>(string voce, Action<T> azione) where T : Form
+        {
+            dialoghi.Quando(azione);
+            Clic("cmdListaCertificato");
+            Clic(voce);
+        }
+
+        /// <summary>The doctor selects the row and presses "Vedi Certificato".</summary>
+        protected static void Riapri(Form lista, int riga)
+        {
+            Campo<DataGridView>(lista, "dgvCertificati").Rows[riga].Selected = true;
+            Campo<Button>(lista, "btnReload").PerformClick();
+        }
+
         /// <summary>Pumps the test thread's messages until the condition holds; fails after the time.</summary>
         protected static void Attendi(Func<bool> fatto, int secondi)
         {

@@ -3371,9 +3371,9 @@ namespace SendMedClient
                 txtNomeMedico.Text = invalidi[15].ToString();
                 txtIscrizioneOrdineMedico.Text = invalidi[16].ToString();
 
-                // Items 17 and 19 drive the Save and Send buttons. Any value at 17 disables both,
-                // a value at 19 alone enables both, and with both empty the buttons keep their
-                // current state.
+                // Items 17 and 19 drive the Save and Send buttons. Any value at 17 disables both;
+                // without one (a value at 19 alone, or both empty) both are enabled, whatever the
+                // certificate shown before left them.
                 if (!String.IsNullOrEmpty(invalidi[19].ToString()) && !string.IsNullOrEmpty(invalidi[17].ToString()))
                 {
                     this.Main.SetCmdSalvaCertAbility(false);
@@ -3384,7 +3384,7 @@ namespace SendMedClient
                     this.Main.SetCmdSalvaCertAbility(false);
                     this.Main.SetCmdInviaCertAbility(false);
                 }
-                if (!String.IsNullOrEmpty(invalidi[19].ToString()) && string.IsNullOrEmpty(invalidi[17].ToString()))
+                if (string.IsNullOrEmpty(invalidi[17].ToString()))
                 {
                     this.Main.SetCmdSalvaCertAbility(true);
                     this.Main.SetCmdInviaCertAbility(true);
