@@ -6,6 +6,9 @@
 # starts the modem, and runs the program under Mono on $DISPLAY (under Xvfb when there is none)
 # in a private mount namespace whose /dev holds no serial port but the modem, as /dev/ttyUSB0.
 # Stops the modem when the program exits. Needs root (unshare, mount).
+# The installed PDF viewer (xpdf) stands for Acrobat Reader: it is registered in Mono's registry
+# (MONO_REGISTRY_PATH, in the program's folder) under HKLM\Software\Adobe\Acrobat Reader\<version>,
+# and stubs/shellopen.c hands the PDFs that the program opens to xdg-open.
 set -euo pipefail
 radice="$(cd "$(dirname "$0")/.." && pwd)"
 stato="$radice/stubs/state"
@@ -29,7 +32,7 @@ if [ "${1:-}" = "--dentro" ]; then
 	ln -s "$2" "$dev/ttyUSB0"
 	mount --move "$dev" /dev
 	cd "$bin"
-	exec env MONO_IOMAP=all LD_PRELOAD="$stato/ptyshim.so" mono SendMedClient.exe
+	exec env MONO_IOMAP=all LD_PRELOAD="$stato/ptyshim.so $stato/shellopen.so" MONO_REGISTRY_PATH="$bin/registry" mono SendMedClient.exe
 fi
 
 mkdir -p "$stato"
@@ -38,6 +41,15 @@ if [ ! -f "$bin/SendMedClient.exe" ] || [ -n "$(find "$radice"/00[1-4]_* -newer 
 fi
 if [ ! -f "$stato/ptyshim.so" ] || [ "$radice/stubs/ptyshim.c" -nt "$stato/ptyshim.so" ]; then
 	gcc -shared -fPIC -o "$stato/ptyshim.so" "$radice/stubs/ptyshim.c" -ldl
+fi
+if [ ! -f "$stato/shellopen.so" ] || [ "$radice/stubs/shellopen.c" -nt "$stato/shellopen.so" ]; then
+	gcc -shared -fPIC -o "$stato/shellopen.so" "$radice/stubs/shellopen.c" -ldl
+fi
+# Acrobat Reader's key, with the version of the PDF viewer that is installed; none without one.
+acrobat="$bin/registry/LocalMachine/software/adobe/acrobat reader"
+rm -rf "$acrobat"
+if command -v xpdf >/dev/null; then
+	mkdir -p "$acrobat/$(dpkg-query -W -f='${Version}' xpdf)"
 fi
 python3 "$radice/stubs/inps.py" --provision "$bin"
 

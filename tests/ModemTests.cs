@@ -39,7 +39,7 @@ namespace SendMedClient.Tests
             JSMComunication.OpenPort();
         }
 
-        private static Process Python(params string[] argomenti)
+        internal static Process Python(params string[] argomenti)
         {
             ProcessStartInfo psi = new ProcessStartInfo("python3", "\"" + string.Join("\" \"", argomenti) + "\"");
             psi.UseShellExecute = false;
