@@ -13,8 +13,8 @@ namespace SendMedClient.Tests
 {
     /// <summary>
     /// The program as the doctor has it after the login: a fresh dbMed.mdb with the doctor, Main
-    /// shown with what UCLogin.Start sets (Main_Load is left out: it looks for the modem on every
-    /// serial port), the stand-in modem and INPS service of stubs/ on the shared port, kpsms_ and
+    /// shown with what UCLogin.Start sets and the reply worker it starts (Main_Load is left out: it
+    /// looks for the modem on every serial port), the stand-in modem and INPS service of stubs/ on the shared port, kpsms_ and
     /// "SMS Auth Token.cer" in a working folder of its own, and Dialoghi answering the dialogs.
     /// </summary>
     public abstract class Programma : IDisposable
@@ -61,12 +61,14 @@ namespace SendMedClient.Tests
             main.IdMedico = CfMedico;
             main.EnableVisualControl("panelMenuMain", true);
             dialoghi = new Dialoghi();
+            main.StartReceiveSms();
         }
 
         public virtual void Dispose()
         {
-            dialoghi.Dispose();
             Main.receiving = false;
+            AttendiEsito();
+            dialoghi.Dispose();
             if (_cifraturaCambiata)
                 Cifratura("1");
             if (!main.IsDisposed)

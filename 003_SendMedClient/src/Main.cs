@@ -241,9 +241,15 @@ namespace SendMedClient
                 if (dr.Equals(DialogResult.OK))
                 {
                     // The splash starts and receiving stops only after a PIN was confirmed. On
-                    // cancel nothing changes.
+                    // cancel nothing changes. The reply worker ends its poll of the modem before
+                    // the send uses the port.
                     StartSplash();
                     StopReceiveSms();
+                    while (bwReceiver.IsBusy)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(50);
+                    }
                     ret = true;
                 }
                 else
