@@ -66,17 +66,23 @@ namespace SendMedClient.Tests
 
         public virtual void Dispose()
         {
-            Main.receiving = false;
-            AttendiEsito();
-            dialoghi.Dispose();
-            if (_cifraturaCambiata)
-                Cifratura("1");
-            if (!main.IsDisposed)
-                main.Dispose();
-            JSMComunication.SerialPort.Close();
-            _modem.Kill();
-            Environment.CurrentDirectory = _cwd;
-            Directory.Delete(cartella, true);
+            try
+            {
+                Main.receiving = false;
+                AttendiEsito();
+            }
+            finally
+            {
+                dialoghi.Dispose();
+                if (_cifraturaCambiata)
+                    Cifratura("1");
+                if (!main.IsDisposed)
+                    main.Dispose();
+                JSMComunication.SerialPort.Close();
+                _modem.Kill();
+                Environment.CurrentDirectory = _cwd;
+                Directory.Delete(cartella, true);
+            }
             Assert.Empty(dialoghi.Errori);
         }
 
