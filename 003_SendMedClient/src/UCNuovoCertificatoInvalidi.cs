@@ -2303,17 +2303,8 @@ namespace SendMedClient
             try
             {
                 // Forces TypeValidationCompleted to fire now, so IsDataDocumentoValid matches the
-                // current text before it is read further down. Mono's WinForms does not implement
-                // ValidateText: there the text is parsed as its ValidatingType, DateTime, would be.
-                try
-                {
-                    txtData.ValidateText();
-                }
-                catch (NotImplementedException)
-                {
-                    DateTime data;
-                    IsDataDocumentoValid = DateTime.TryParse(txtData.Text, out data);
-                }
+                // current text before it is read further down.
+                txtData.ValidateText();
                 // Every check is gated on resultVerifica, so only the first failing rule shows a
                 // message, and the remaining checks just fall through.
                 if (string.IsNullOrEmpty(txtCF.Text) && resultVerifica)
