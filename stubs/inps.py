@@ -197,7 +197,8 @@ class ServizioInps:
 
     def controlla(self, campi, n, cifrati, nomi):
         """Checks a submit: n fields (n + 1 with the certificate number first), the encrypted
-        ones decrypt, sex, the patient's codice fiscale and the dates. Returns the fields in clear."""
+        ones decrypt, sex, the patient's codice fiscale and its birthplace code, and the dates.
+        Returns the fields in clear."""
         if len(campi) == n + 1:
             campi = campi[1:]
         if len(campi) != n:
@@ -213,6 +214,8 @@ class ServizioInps:
             raise Ko("FASEACCETTAZIONE", "sesso non valido")
         if not re.match(r"^[A-Za-z0-9]{16}$", chiari[3]):
             raise Ko("FASEACCETTAZIONE", "codice fiscale non valido")
+        if chiari[5] != chiari[3][11:15]:
+            raise Ko("FASEACCETTAZIONE", "luogo di nascita diverso dal codice fiscale")
         for i, nome in nomi.items():
             if not data_valida(chiari[i]):
                 raise Ko("FASEACCETTAZIONE", "data %s non valida" % nome)

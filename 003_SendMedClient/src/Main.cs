@@ -1798,13 +1798,14 @@ namespace SendMedClient
                     strPrimoSMS = strPrimoSMS + campi[0].ToString() + fieldDelimeter;
                 }
 
-                // Fields 1, 2, 4, 5, 6 and 8 are sent encrypted; the rest go as stored.
+                // Fields 1, 2, 4, 5, 6 and 8 are sent encrypted; the rest go as stored. The sixth
+                // is the birthplace code inside the codice fiscale, as InviaCert sends it.
                 strPrimoSMS = strPrimoSMS + crypto.RijndaelEncrypt(campi[1].ToString()) + fieldDelimeter;
                 strPrimoSMS = strPrimoSMS + crypto.RijndaelEncrypt(campi[2].ToString()) + fieldDelimeter;
                 strPrimoSMS = strPrimoSMS + campi[3].ToString() + fieldDelimeter;
                 strPrimoSMS = strPrimoSMS + crypto.RijndaelEncrypt(campi[4].ToString()) + fieldDelimeter;
                 strPrimoSMS = strPrimoSMS + crypto.RijndaelEncrypt(campi[5].ToString()) + fieldDelimeter;
-                strPrimoSMS = strPrimoSMS + crypto.RijndaelEncrypt(campi[6].ToString()) + fieldDelimeter;
+                strPrimoSMS = strPrimoSMS + crypto.RijndaelEncrypt(campi[4].ToString().Substring(11, 4)) + fieldDelimeter;
                 strPrimoSMS = strPrimoSMS + campi[7].ToString() + fieldDelimeter;
                 strPrimoSMS = strPrimoSMS + crypto.RijndaelEncrypt(campi[8].ToString()) + fieldDelimeter;
                 strPrimoSMS = strPrimoSMS + campi[9].ToString() + fieldDelimeter;

@@ -14,6 +14,9 @@ namespace SendMedClient
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new Main());
+            // Ends the process with the SMS reply worker still polling, as on Windows: Mono would
+            // otherwise abort that thread, whose catch shows the abort as an error box.
+            Environment.Exit(0);
         }
     }
 }
