@@ -99,6 +99,26 @@ namespace SendMedClient.Tests
         }
 
         [Fact]
+        public void InviaMalattia_CifraturaErrata_RigeneratoDallaRigaERinviato_Accettato()
+        {
+            Cifratura("2");
+            string vecchio = Path.Combine(cartella, "vecchio");
+            Python("inps.py", "--provision", vecchio, "--stato", vecchio).WaitForExit();
+            File.Copy(Path.Combine(vecchio, "SMS Auth Token.cer"), Path.Combine(cartella, "SMS Auth Token.cer"), true);
+            dialoghi.Prima("Attendere il messaggio di esito", () => Python("inps.py", "--provision", cartella, "--stato", cartella).WaitForExit());
+            Clic("Malattia");
+            CompilaMalattia();
+
+            Clic("cmdInviaCert");
+            AttendiEsito();
+
+            Assert.Contains("Il certificato è stato accettato.", dialoghi.Messaggi[1]);
+            DataRow riga = DBAccess.LoadDatiMalattia(CfMedico).Rows[0];
+            Assert.StartsWith(DateTime.Today.Year + "MA", riga["numeroCertificato"].ToString());
+            Assert.Equal(4, SmsInviati().Count(s => s.Contains(")I7Y4(") && s.Contains("00001102")));
+        }
+
+        [Fact]
         public void InviaInvalidi_VersioneClient_CertificatoAzzerato_RinviatoDallaListaConIlCertificatoRsa_Accettato()
         {
             Servizio("cifratura1 = no");

@@ -1789,13 +1789,53 @@ namespace SendMedClient
 
                 campi = DBAccess.LoadCertificato(medico, cert, tipoCert);
 
-                // The layout is positional and doesn't follow index order: 14, 23, 15, 13 come in
-                // that order, and 22 is never used. Field 0 is written only when non-empty, so the
-                // string has 24 fields and 23 delimiters, or 23 and 22 without it. There is no
-                // trailing delimiter.
+                // The Invalidi layout is positional and doesn't follow index order: 14, 23, 15, 13
+                // come in that order, and 22 is never used. Field 0 is written only when non-empty,
+                // so the string has 24 fields and 23 delimiters, or 23 and 22 without it. There is
+                // no trailing delimiter.
                 if (!string.IsNullOrEmpty(campi[0].ToString()))
                 {
                     strPrimoSMS = strPrimoSMS + campi[0].ToString() + fieldDelimeter;
+                }
+
+                // A Malattia row has the 44 columns of LoadCertificato's Malattia SELECT and goes out
+                // as the 31 fields of UCNuovoCertificatoMalattia.InviaCert, in its order: the tessera
+                // and the two town codes are derived as there, and the house numbers were stored
+                // with GetVisualCert's snc/"0" rules already applied.
+                if (tipoCert == TipoCertificato.Malattia)
+                {
+                    UtilityLib.CodiceFiscale cf = new UtilityLib.CodiceFiscale();
+                    return strPrimoSMS + crypto.RijndaelEncrypt(campi[1].ToString()) + fieldDelimeter
+                        + crypto.RijndaelEncrypt(campi[2].ToString()) + fieldDelimeter
+                        + campi[3].ToString() + fieldDelimeter
+                        + crypto.RijndaelEncrypt(campi[4].ToString()) + fieldDelimeter
+                        + crypto.RijndaelEncrypt(campi[5].ToString()) + fieldDelimeter
+                        + crypto.RijndaelEncrypt(campi[4].ToString().Substring(11, 4)) + fieldDelimeter
+                        + campi[7].ToString() + fieldDelimeter
+                        + crypto.RijndaelEncrypt(campi[23].ToString()) + fieldDelimeter
+                        + campi[24].ToString() + fieldDelimeter
+                        + crypto.RijndaelEncrypt(cf.GetCharComune(UCNuovoCertificatoMalattia.ConvertCity(campi[26].ToString()))) + fieldDelimeter
+                        + crypto.RijndaelEncrypt(campi[27].ToString()) + fieldDelimeter
+                        + campi[25].ToString() + fieldDelimeter
+                        + crypto.RijndaelEncrypt(campi[35].ToString()) + fieldDelimeter
+                        + crypto.RijndaelEncrypt(campi[36].ToString()) + fieldDelimeter
+                        + campi[37].ToString() + fieldDelimeter
+                        + campi[43].ToString() + fieldDelimeter
+                        + crypto.RijndaelEncrypt(campi[10].ToString()) + fieldDelimeter
+                        + campi[11].ToString() + fieldDelimeter
+                        + campi[13].ToString() + fieldDelimeter
+                        + campi[12].ToString() + fieldDelimeter
+                        + campi[14].ToString() + fieldDelimeter
+                        + campi[15].ToString() + fieldDelimeter
+                        + campi[21].ToString() + fieldDelimeter
+                        + campi[22].ToString() + fieldDelimeter
+                        + crypto.RijndaelEncrypt(campi[28].ToString()) + fieldDelimeter
+                        + crypto.RijndaelEncrypt(campi[29].ToString()) + fieldDelimeter
+                        + crypto.RijndaelEncrypt(campi[30].ToString()) + fieldDelimeter
+                        + campi[31].ToString() + fieldDelimeter
+                        + crypto.RijndaelEncrypt(cf.GetCharComune(UCNuovoCertificatoMalattia.ConvertCity(campi[33].ToString()))) + fieldDelimeter
+                        + crypto.RijndaelEncrypt(campi[34].ToString()) + fieldDelimeter
+                        + campi[32].ToString();
                 }
 
                 // Fields 1, 2, 4, 5, 6 and 8 are sent encrypted; the rest go as stored. The sixth

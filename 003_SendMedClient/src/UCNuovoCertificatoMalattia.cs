@@ -2530,7 +2530,7 @@ namespace SendMedClient
         /// "Forlì" becomes "FORLI''" and "Sant'Agata" becomes "SANT''AGATA". Lower-casing first
         /// lets the replacements, which list only lower-case accents, also catch upper-case input.
         /// </summary>
-        private string ConvertCity(string city)
+        internal static string ConvertCity(string city)
         {
             String tmp = city.ToLower();
             // Apostrophes are doubled before the accents are replaced. Swapped, the apostrophes
