@@ -104,13 +104,10 @@ namespace SendMedClient.Tests
 
         protected Process Python(string script, params string[] argomenti)
         {
-            ProcessStartInfo psi = new ProcessStartInfo("python3", "\"" + Path.Combine(stubs, script) + "\" \"" + string.Join("\" \"", argomenti) + "\"");
-            psi.UseShellExecute = false;
-            psi.RedirectStandardOutput = true;
-            psi.RedirectStandardError = true;
-            Process p = Process.Start(psi);
-            p.BeginErrorReadLine();
-            return p;
+            string[] tutti = new string[argomenti.Length + 1];
+            tutti[0] = Path.Combine(stubs, script);
+            argomenti.CopyTo(tutti, 1);
+            return ModemTests.Python(tutti);
         }
 
         /// <summary>An Invalidi certificate as the doctor types it in the open form.</summary>
