@@ -80,10 +80,10 @@ namespace SendMedClient.Tests
             // Cipher mode 2 with an "SMS Auth Token.cer" of a key the service no longer holds...
             Cifratura("2");
             string vecchio = Path.Combine(cartella, "vecchio");
-            Python("inps.py", "--provision", vecchio, "--stato", vecchio).WaitForExit();
+            ModemTests.Python("inps.py", "--provision", vecchio, "--stato", vecchio).WaitForExit();
             File.Copy(Path.Combine(vecchio, "SMS Auth Token.cer"), Path.Combine(cartella, "SMS Auth Token.cer"), true);
             // ...renewed while the reply is awaited.
-            dialoghi.Prima("Attendere il messaggio di esito", () => Python("inps.py", "--provision", cartella, "--stato", cartella).WaitForExit());
+            dialoghi.Prima("Attendere il messaggio di esito", () => ModemTests.Python("inps.py", "--provision", cartella, "--stato", cartella).WaitForExit());
             Clic("Invalidi");
             CompilaInvalidi();
 
@@ -103,9 +103,9 @@ namespace SendMedClient.Tests
         {
             Cifratura("2");
             string vecchio = Path.Combine(cartella, "vecchio");
-            Python("inps.py", "--provision", vecchio, "--stato", vecchio).WaitForExit();
+            ModemTests.Python("inps.py", "--provision", vecchio, "--stato", vecchio).WaitForExit();
             File.Copy(Path.Combine(vecchio, "SMS Auth Token.cer"), Path.Combine(cartella, "SMS Auth Token.cer"), true);
-            dialoghi.Prima("Attendere il messaggio di esito", () => Python("inps.py", "--provision", cartella, "--stato", cartella).WaitForExit());
+            dialoghi.Prima("Attendere il messaggio di esito", () => ModemTests.Python("inps.py", "--provision", cartella, "--stato", cartella).WaitForExit());
             Clic("Malattia");
             CompilaMalattia();
 

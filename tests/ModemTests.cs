@@ -22,15 +22,10 @@ namespace SendMedClient.Tests
 
         public ModemTests()
         {
-            string stubs = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(stubs, "stubs")))
-                stubs = Path.GetDirectoryName(stubs.TrimEnd('/'));
-            stubs = Path.Combine(stubs, "stubs");
-
             Directory.CreateDirectory(_cartella);
             File.WriteAllText(Path.Combine(_cartella, "inps.ini"), "[pin]\n* = 12345678\n");
-            Python(Path.Combine(stubs, "inps.py"), "--provision", _cartella, "--stato", _cartella).WaitForExit();
-            _modem = Python(Path.Combine(stubs, "modem.py"), "--inps", NumeroInps, "--stato", _cartella,
+            Python("inps.py", "--provision", _cartella, "--stato", _cartella).WaitForExit();
+            _modem = Python("modem.py", "--inps", NumeroInps, "--stato", _cartella,
                             "--ini", Path.Combine(_cartella, "inps.ini"));
 
             // Encryption reads kpsms_ from the working folder.
@@ -39,9 +34,13 @@ namespace SendMedClient.Tests
             JSMComunication.OpenPort();
         }
 
-        internal static Process Python(params string[] argomenti)
+        /// <summary>Runs a stand-in of stubs/ with python3.</summary>
+        internal static Process Python(string script, params string[] argomenti)
         {
-            ProcessStartInfo psi = new ProcessStartInfo("python3", "\"" + string.Join("\" \"", argomenti) + "\"");
+            string radice = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(radice, "stubs")))
+                radice = Path.GetDirectoryName(radice.TrimEnd('/'));
+            ProcessStartInfo psi = new ProcessStartInfo("python3", "\"" + Path.Combine(radice, "stubs", script) + "\" \"" + string.Join("\" \"", argomenti) + "\"");
             psi.UseShellExecute = false;
             psi.RedirectStandardOutput = true;
             psi.RedirectStandardError = true;

@@ -24,7 +24,6 @@ namespace SendMedClient.Tests
         protected readonly Main main;
         protected readonly Dialoghi dialoghi;
         protected readonly string cartella = Path.Combine(Path.GetTempPath(), "smcert" + Guid.NewGuid().ToString("N"));
-        protected readonly string stubs;
         private readonly string _cwd = Environment.CurrentDirectory;
         private readonly Process _modem;
         private bool _cifraturaCambiata;
@@ -35,14 +34,10 @@ namespace SendMedClient.Tests
             new DBAccessTests();
             DBAccess.InsertMedico("LUCA", "BIANCHI", CfMedico, "4567", "MI", "pp1", "MILANO", "01/01/1970", "MI", "M", "120", "201");
 
-            stubs = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(stubs, "stubs")))
-                stubs = Path.GetDirectoryName(stubs.TrimEnd('/'));
-            stubs = Path.Combine(stubs, "stubs");
             Directory.CreateDirectory(Path.Combine(cartella, "LOG"));
             Servizio("");
-            Python("inps.py", "--provision", cartella, "--stato", cartella).WaitForExit();
-            _modem = Python("modem.py", "--inps", NumeroInps, "--stato", cartella, "--ini", Path.Combine(cartella, "inps.ini"));
+            ModemTests.Python("inps.py", "--provision", cartella, "--stato", cartella).WaitForExit();
+            _modem = ModemTests.Python("modem.py", "--inps", NumeroInps, "--stato", cartella, "--ini", Path.Combine(cartella, "inps.ini"));
             // Encryption reads kpsms_, InviaSMS writes LOG\SmsInviati.txt in the working folder.
             Environment.CurrentDirectory = cartella;
             JSMComunication.InitPort(_modem.StandardOutput.ReadLine());
@@ -100,14 +95,6 @@ namespace SendMedClient.Tests
         protected void Servizio(string servizio)
         {
             File.WriteAllText(Path.Combine(cartella, "inps.ini"), "[servizio]\n" + servizio + "\n[pin]\n* = 12345678\n");
-        }
-
-        protected Process Python(string script, params string[] argomenti)
-        {
-            string[] tutti = new string[argomenti.Length + 1];
-            tutti[0] = Path.Combine(stubs, script);
-            argomenti.CopyTo(tutti, 1);
-            return ModemTests.Python(tutti);
         }
 
         /// <summary>An Invalidi certificate as the doctor types it in the open form.</summary>

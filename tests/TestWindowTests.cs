@@ -25,15 +25,10 @@ namespace SendMedClient.Tests
 
         public TestWindowTests()
         {
-            string stubs = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(stubs, "stubs")))
-                stubs = Path.GetDirectoryName(stubs.TrimEnd('/'));
-            stubs = Path.Combine(stubs, "stubs");
-
             Directory.CreateDirectory(_cartella);
             File.WriteAllText(Path.Combine(_cartella, "inps.ini"), "[pin]\n* = 12345678\n");
-            ModemTests.Python(Path.Combine(stubs, "inps.py"), "--provision", _cartella, "--stato", _cartella).WaitForExit();
-            _modem = ModemTests.Python(Path.Combine(stubs, "modem.py"), "--inps", NumeroInps, "--stato", _cartella,
+            ModemTests.Python("inps.py", "--provision", _cartella, "--stato", _cartella).WaitForExit();
+            _modem = ModemTests.Python("modem.py", "--inps", NumeroInps, "--stato", _cartella,
                                        "--ini", Path.Combine(_cartella, "inps.ini"));
             Process.Start("ln", "-sf " + _modem.StandardOutput.ReadLine() + " " + _porta).WaitForExit();
 
