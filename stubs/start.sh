@@ -6,6 +6,8 @@
 # starts the modem, and runs the program under Mono on $DISPLAY (under Xvfb when there is none)
 # in a private mount namespace whose /dev holds no serial port but the modem, as /dev/ttyUSB0.
 # Stops the modem when the program exits. Needs root (unshare, mount).
+# The program runs under the Italian culture (LANG=it_IT.UTF-8), whatever the machine's locale:
+# its dates are written gg/mm/aaaa and parsed with the current culture.
 # The installed PDF viewer (xpdf) stands for Acrobat Reader: it is registered in Mono's registry
 # (MONO_REGISTRY_PATH, in the program's folder) under HKLM\Software\Adobe\Acrobat Reader\<version>,
 # and stubs/shellopen.c hands the PDFs that the program opens to xdg-open.
@@ -32,7 +34,7 @@ if [ "${1:-}" = "--dentro" ]; then
 	ln -s "$2" "$dev/ttyUSB0"
 	mount --move "$dev" /dev
 	cd "$bin"
-	exec env MONO_IOMAP=all LD_PRELOAD="$stato/ptyshim.so $stato/shellopen.so" MONO_REGISTRY_PATH="$bin/registry" mono SendMedClient.exe
+	exec env -u LC_ALL LANG=it_IT.UTF-8 MONO_IOMAP=all LD_PRELOAD="$stato/ptyshim.so $stato/shellopen.so" MONO_REGISTRY_PATH="$bin/registry" mono SendMedClient.exe
 fi
 
 mkdir -p "$stato"

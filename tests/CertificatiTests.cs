@@ -44,7 +44,7 @@ namespace SendMedClient.Tests
             Assert.Equal(CfMedico, Campo<TextBox>(uc, "txtCfMedico").Text);
             Assert.Equal("LUCA", Campo<TextBox>(uc, "txtNomeMedico").Text);
             Assert.Equal("120", Campo<TextBox>(uc, "tBRegione").Text);
-            Assert.Equal("201", Campo<TextBox>(uc, "tBAslAppartenenza").Text);
+            Assert.Equal("120201", Campo<TextBox>(uc, "tBAslAppartenenza").Text);
 
             // Ramo → patologia → codice nosologico.
             ComboBox patologia = Campo<ComboBox>(uc, "cBPatologia");

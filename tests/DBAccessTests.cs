@@ -41,15 +41,15 @@ namespace SendMedClient.Tests
         public void Medico_InsertUpdate_FoundByGetPPMedico()
         {
             Assert.False(DBAccess.EsisteMedico());
-            Assert.Equal(1, DBAccess.InsertMedico("LUCA", "BIANCHI", CfMedico, "4567", "MI", "pp1", "MILANO", "01/01/1970", "MI", "M", "030", "321"));
+            Assert.Equal(1, DBAccess.InsertMedico("LUCA", "BIANCHI", CfMedico, "4567", "MI", "pp1", "MILANO", "01/01/1970", "MI", "M", "030", "030321"));
             Assert.True(DBAccess.EsisteMedico());
             Assert.Equal("pp1", DBAccess.SelectMedico().Rows[0]["PP"]);
 
-            Assert.Equal(1, DBAccess.UpdateMedico("LUCA", "BIANCHI", CfMedico, "4567", "MI", "pp2", "MILANO", "01/01/1970", "MI", "M", "030", "325"));
+            Assert.Equal(1, DBAccess.UpdateMedico("LUCA", "BIANCHI", CfMedico, "4567", "MI", "pp2", "MILANO", "01/01/1970", "MI", "M", "030", "030325"));
 
             DataRow medico = DBAccess.GetPPMedico(CfMedico).Rows[0];
             Assert.Equal("pp2", medico["PP"]);
-            Assert.Equal("325", medico["ASLAppartenenza"]);
+            Assert.Equal("030325", medico["ASLAppartenenza"]);
             Assert.Equal(0, DBAccess.GetPPMedico("RSSMRA80A01H501U").Rows.Count);
         }
 
@@ -116,7 +116,7 @@ namespace SendMedClient.Tests
             Assert.True(DBAccess.SelectAsl().Rows.Count > 2);
             Assert.True(DBAccess.SelectCodiciCertificato().Rows.Count > 2);
             Assert.Equal(21, DBAccess.SelectRegione().Rows.Count);
-            Assert.Equal("201", DBAccess.SelectCodiciASL("120").Rows[0]["CODICE IDENTIFICATIVO AZIENDA"]);
+            Assert.Equal("120201", DBAccess.SelectCodiciASL("120").Rows[0]["CODICE IDENTIFICATIVO AZIENDA"]);
             Assert.Equal(2, DBAccess.SelectCAPSpecifico("FORLI''").Rows.Count);
             Assert.Equal("98076", DBAccess.SelectCAPSpecifico("SANT''AGATA DI MILITELLO").Rows[0]["CAP"]);
 

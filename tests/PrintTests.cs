@@ -21,7 +21,7 @@ namespace SendMedClient.Tests
             new DBAccessTests();
             // PrintAttestato reads the template from, and writes the PDF to, the current directory.
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-            DBAccess.InsertMedico("LUCA", "BIANCHI", CfMedico, "4567", "MI", "pp1", "MILANO", "01/01/1970", "MI", "M", "030", "321");
+            DBAccess.InsertMedico("LUCA", "BIANCHI", CfMedico, "4567", "MI", "pp1", "MILANO", "01/01/1970", "MI", "M", "030", "030321");
 
             main = new Main();
             // What the login (UCLogin.Start) and Main_Load set up before a list is opened.
@@ -61,7 +61,7 @@ namespace SendMedClient.Tests
         {
             VisualCert cert = new VisualCert();
             cert.Cognome = "VERDI"; cert.Nome = "ANNA"; cert.Sesso = "F"; cert.CF = "VRDNNA85M41H501Z"; cert.DataNascita = "01/08/1985";
-            cert.CfMedico = CfMedico; cert.CognomeMedico = "BIANCHI"; cert.NomeMedico = "LUCA"; cert.ASLAppartenzaMedico = "321";
+            cert.CfMedico = CfMedico; cert.CognomeMedico = "BIANCHI"; cert.NomeMedico = "LUCA"; cert.ASLAppartenzaMedico = "030321";
             cert.Data = "14/12/2025"; cert.DataAmmalatoStart = "14/12/2025"; cert.DataAmmalatoEnd = "18/12/2025";
             cert.Trattamento = "Cont"; cert.TipoVisita = "Amb"; cert.CodiceNosologico = "487.1"; cert.DescrPatologia = "INFLUENZA";
             cert.ViaResidenza = "VIA APPIA"; cert.NumResidenza = "12"; cert.ComuneResidenza = "ROMA"; cert.CAP = "00185";
@@ -80,6 +80,7 @@ namespace SendMedClient.Tests
             Assert.Equal("00185", campi.GetField("F[0].P1[0].atte_lavo_capreside[0]"));
             Assert.Equal("18/12/2025", campi.GetField("F[0].P1[0].atte_prog_al[0]"));
             Assert.Equal("487.1", campi.GetField("F[0].P1[0].cert_prog_codnos[0]"));
+            Assert.Equal("321", campi.GetField("F[0].P1[0].atte_medi_asl[0]"));
             Assert.Equal("1", campi.GetField("F[0].P1[0].atte_prog_ctrl_cont[0]"));
             Assert.NotEqual("1", campi.GetField("F[0].P1[0].atte_prog_ctrl_inizio[0]"));
         }

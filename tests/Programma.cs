@@ -32,7 +32,7 @@ namespace SendMedClient.Tests
         {
             // A fresh dbMed.mdb, it-IT culture and DBAccess.InitDB, as for DBAccessTests.
             new DBAccessTests();
-            DBAccess.InsertMedico("LUCA", "BIANCHI", CfMedico, "4567", "MI", "pp1", "MILANO", "01/01/1970", "MI", "M", "120", "201");
+            DBAccess.InsertMedico("LUCA", "BIANCHI", CfMedico, "4567", "MI", "pp1", "MILANO", "01/01/1970", "MI", "M", "120", "120201");
 
             Directory.CreateDirectory(Path.Combine(cartella, "LOG"));
             Servizio("");
