@@ -106,6 +106,11 @@ namespace System.Data.OleDb
                 {
                     sp.Value = bool.Parse((string)p.Value);
                 }
+                // As the provider does, a text longer than the parameter's Size is cut to it.
+                else if (p.DbType == DbType.String && p.Size > 0 && p.Value is string && ((string)p.Value).Length > p.Size)
+                {
+                    sp.Value = ((string)p.Value).Substring(0, p.Size);
+                }
                 else
                 {
                     sp.Value = p.Value;

@@ -35,7 +35,7 @@ QUI = os.path.dirname(os.path.abspath(__file__))
 STATO = os.path.join(QUI, "state")
 INI = os.path.join(QUI, "inps.ini")
 CHIAVE_INVALIDI = ")Z9W9("
-CHIAVE_MALATTIA = ")I7Y4( "
+CHIAVE_MALATTIA = ")I7Y4("
 IV = b"@1B2c3D4e5F6g7H8"           # the IV of UtilityLib.Encryption
 CERTIFICATO = "SMS Auth Token.cer"
 SUBMIT, ANNULL = "0", "1"          # TipoServizio digits in the Malattia header
@@ -159,6 +159,8 @@ class ServizioInps:
         id_cert = id_cert.lstrip("0") or "0"  # the client's key, as Main.IdCert holds it
         medico = None
         try:
+            if ini.get("servizio", "disponibile", fallback="si").strip() == "no":
+                raise Ko("SERVIZIO", "NON DISPONIBILE")
             versioni = ini.get("servizio", "versioniclient", fallback="").split()
             if versioni and richiesta["versione"] not in versioni:
                 raise Ko("CLIENTNONVALIDO", "versione del client non accettata")

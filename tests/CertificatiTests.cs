@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DataType;
@@ -9,10 +10,38 @@ namespace SendMedClient.Tests
 {
     /// <summary>
     /// The certificate screens as the doctor uses them from Main: Nuovo, VerificaDati, Salva,
-    /// Cancella campi, Home, Esci.
+    /// Cancella campi, Home, Esci; and the doctor's password, from Info Medico to the login.
     /// </summary>
     public class CertificatiTests : Programma
     {
+        [Fact]
+        public void InfoMedico_PasswordSalvataConHash_LoginErrataRifiutata_GiustaEntra()
+        {
+            // The login starts the reply worker, which is already running here: once it polls,
+            // it is stopped.
+            Attendi(() => Main.receiving, 30);
+            Main.receiving = false;
+            AttendiEsito();
+            dialoghi.Quando<InserimentoDati>(dati =>
+            {
+                dati.Controls.OfType<TextBox>().First(t => t.UseSystemPasswordChar).Text = "segreta1";
+                dati.Controls.OfType<Button>().First(b => b.Text == "Salva").PerformClick();
+            });
+            Clic("cmdInfoMedico");
+            // Not the password encrypted with the key that any copy of the program holds.
+            Assert.NotEqual(new UtilityLib.Encryption().RijndaelEncrypt("segreta1"), DBAccess.GetPPMedico(CfMedico).Rows[0]["PP"]);
+
+            Testo(main.UcLogin, "txtIdPassword", "segreta2");
+            Campo<Button>(main.UcLogin, "btnStart").PerformClick();
+            Assert.Equal("Password errata!", Campo<Label>(main.UcLogin, "lblError").Text);
+            Assert.True(Campo<TextBox>(main.UcLogin, "txtIdPassword").Enabled);
+            Testo(main.UcLogin, "txtIdPassword", "segreta1");
+            Campo<Button>(main.UcLogin, "btnStart").PerformClick();
+
+            Assert.False(Campo<TextBox>(main.UcLogin, "txtIdPassword").Enabled);
+            Assert.Equal(new[] { "I dati inseriti sono stati salvati correttamente!" }, dialoghi.Messaggi);
+        }
+
         [Fact]
         public void NuovoInvalidi_ModuloConIDatiDelMedicoEICodici()
         {
@@ -124,6 +153,9 @@ namespace SendMedClient.Tests
         {
             Clic("Malattia");
             CompilaMalattia();
+            // A description up to 250 characters, kept whole when the certificate is overwritten.
+            string descrizione = "INFLUENZA CON FEBBRE ALTA, TOSSE, CEFALEA E DOLORI ARTICOLARI DIFFUSI";
+            Testo(main.UcNuovoCertificatoMalattia, "tBDescrizionePatologia", descrizione);
             Clic("cmdSalvaCert");
             Testo(main.UcNuovoCertificatoMalattia, "txtLuogo", "MILANO");
             // Cancel keeps what is stored; OK overwrites it.
@@ -137,6 +169,7 @@ namespace SendMedClient.Tests
                                  "Il certificato esiste. " + Environment.NewLine + "Sovrascrivere i dati?", "I dati sono stati aggiornati." }, dialoghi.Messaggi);
             Assert.Equal(1, DBAccess.LoadDatiMalattia(CfMedico).Rows.Count);
             Assert.Equal("MILANO", DBAccess.LoadCertificato(CfMedico, main.IdCert, TipoCertificato.Malattia)[12]);
+            Assert.Equal(descrizione, DBAccess.LoadCertificato(CfMedico, main.IdCert, TipoCertificato.Malattia)[11]);
         }
 
         [Fact]

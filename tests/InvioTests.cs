@@ -75,6 +75,21 @@ namespace SendMedClient.Tests
         }
 
         [Fact]
+        public void InviaMalattia_ServizioNonDisponibile_MessaggioAlMedico()
+        {
+            Servizio("disponibile = no");
+            Clic("Malattia");
+            CompilaMalattia();
+
+            Clic("cmdInviaCert");
+            AttendiEsito();
+
+            Assert.Equal(2, dialoghi.Messaggi.Count);
+            Assert.Contains("Il servizio non è disponibile riprovare in seguito.", dialoghi.Messaggi[1]);
+            Assert.Contains("NON DISPONIBILE", dialoghi.Messaggi[1]);
+        }
+
+        [Fact]
         public void InviaInvalidi_CifraturaErrata_RigeneratoERinviato_Accettato()
         {
             // Cipher mode 2 with an "SMS Auth Token.cer" of a key the service no longer holds...
@@ -163,7 +178,7 @@ namespace SendMedClient.Tests
                                  "E' stata inoltrata la richiesta di Annullamento per il certificato " + numero + Environment.NewLine + "A breve riceverà un messaggio di esito ",
                                  "Il certificato è stato Annullato!" }, dialoghi.Messaggi.Skip(2));
             // The request: header with TipoServizio ANNULL (1), then the number, the patient and the date.
-            Assert.Contains(SmsInviati(), s => s.Contains(")I7Y4( 00") && s.Contains("000011011"));
+            Assert.Contains(SmsInviati(), s => s.Contains(")I7Y4(00") && s.Contains("000011011"));
             Assert.True(Boolean.Parse(DBAccess.LoadDatiMalattia(CfMedico).Rows[0]["Annullato"].ToString()));
             Assert.False(annulla.Enabled);
 

@@ -473,7 +473,7 @@ using UtilityLib;
                 objCmd.Parameters.Add(CreateParameter(objCmd, "@codiceTesseraSanitaria", DbType.String, ParameterDirection.Input, 50, datiCert.TesseraSanitaria));
                 objCmd.Parameters.Add(CreateParameter(objCmd, "@aslAppartenenza", DbType.String, ParameterDirection.Input, 50, datiCert.AslAppartenenza));
                 objCmd.Parameters.Add(CreateParameter(objCmd, "@codICD9", DbType.String, ParameterDirection.Input, 50, datiCert.CodiceNosologico));
-                objCmd.Parameters.Add(CreateParameter(objCmd, "@DescrPatologia", DbType.String, ParameterDirection.Input, 50, datiCert.DescrPatologia));
+                objCmd.Parameters.Add(CreateParameter(objCmd, "@DescrPatologia", DbType.String, ParameterDirection.Input, 255, datiCert.DescrPatologia));
                 objCmd.Parameters.Add(CreateParameter(objCmd, "@luogoDocumento", DbType.String, ParameterDirection.Input, 50, datiCert.Luogo));
                 objCmd.Parameters.Add(CreateParameter(objCmd, "@dataDocumento", DbType.String, ParameterDirection.Input, 50, datiCert.Data));
                 objCmd.Parameters.Add(CreateParameter(objCmd, "@cognomeMedico", DbType.String, ParameterDirection.Input, 50, datiCert.CognomeMedico));

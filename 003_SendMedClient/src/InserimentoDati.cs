@@ -16,7 +16,7 @@ namespace SendMedClient
     {
         private static LoggerMT _logger = null;
         private bool _reloadDati;
-        // PP already encrypted as stored; kept when the password is left blank in edit mode.
+        // PP as stored (Encryption.HashPassword); kept when the password is left blank in edit mode.
         private string _ppSalvato = string.Empty;
 
         private TextBox txtNome, txtCognome, txtCodiceFiscale, txtIscrizioneAlbo, txtProvAlbo, txtPassword;
@@ -200,8 +200,8 @@ namespace SendMedClient
 
             try
             {
-                // The password is stored encrypted, as UCLogin compares it.
-                string pp = txtPassword.Text.Length > 0 ? new Encryption().RijndaelEncrypt(txtPassword.Text) : _ppSalvato;
+                // The password is stored as a salted hash, which UCLogin verifies.
+                string pp = txtPassword.Text.Length > 0 ? new Encryption().HashPassword(txtPassword.Text) : _ppSalvato;
                 string sesso = optF.Checked ? "F" : "M";
                 string regione = Convert.ToString(cmbRegione.SelectedValue);
                 string asl = Convert.ToString(cmbAsl.SelectedValue);

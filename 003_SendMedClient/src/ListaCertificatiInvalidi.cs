@@ -70,6 +70,7 @@ namespace SendMedClient
         }
 
 		public ListaCertificatiInvalidi() {
+			_logger = new LoggerMT();
 			this.InitializeComponent();
             myDataView = new DataView();
             this.InitDgvCertificati();

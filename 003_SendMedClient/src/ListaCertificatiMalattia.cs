@@ -26,6 +26,8 @@ namespace SendMedClient
         private LoggerMT _logger = null;
         private string DateMask = "  /  /";
         private string _idMedico = string.Empty;
+        // The struck-out font of a cancelled certificate's number, one for every row and pass.
+        private static readonly Font fontAnnullato = new Font("Courier New", 10, FontStyle.Strikeout, GraphicsUnit.Point, ((byte)(0)));
 
         #endregion
 
@@ -72,6 +74,7 @@ namespace SendMedClient
 
         public ListaCertificatiMalattia()
         {
+            _logger = new LoggerMT();
             InitializeComponent();
             this.myDataView = new DataView();
             InitDgvCertificati();
@@ -491,8 +494,7 @@ namespace SendMedClient
                     {
                         // A cancelled certificate is shown with its number struck out and given a
                         // tooltip. The row stays in the list.
-                        Font fontTmp = new Font("Courier New", 10, FontStyle.Strikeout, GraphicsUnit.Point, ((byte)(0)));
-                        dgvCertificati["NumeroCertificato", r.Index].Style.Font = fontTmp;
+                        dgvCertificati["NumeroCertificato", r.Index].Style.Font = fontAnnullato;
                         dgvCertificati["NumeroCertificato", r.Index].ToolTipText = "Certificato Annullato";
                     }
 

@@ -1110,9 +1110,9 @@ namespace SendMedClient
                                                 if (res.ToUpper().Contains("NON DISPONIBILE"))
                                                 {
                                                     // An unavailable-service reply is stored as a KO
-                                                    // response and deleted from the SIM, but exit stays
-                                                    // false. Polling goes on, and this response is
-                                                    // handed on only if a later pass ends the loop.
+                                                    // response, deleted from the SIM and handed on to
+                                                    // GestisciSubmit, which tells the user. Its type
+                                                    // is the key it carries, Invalidi without one.
                                                     response = new SMSResponse(0,
                                                                              string.Empty,
                                                                              string.Empty,
@@ -1135,7 +1135,8 @@ namespace SendMedClient
                                                     // called with "0".
                                                     UtilityLib.JSMComunication.DeleteSms(index.ToString(), id);
 
-                                                    exit = false;
+                                                    tipoCert = smsStr.Contains(smsEnc.InpsKeyMalattia) ? TipoCertificato.MALATTIA : TipoCertificato.INVALIDI;
+                                                    exit = true;
                                                 }
                                                 else
                                                 {
@@ -1525,8 +1526,9 @@ namespace SendMedClient
                                 + Environment.NewLine + response.DescErrore,
                                 "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 // Only the malattia control's button is re-enabled, since cancellations reach here
-                // only from GestisciResponseMalattia.
-                UcNuovoCertificatoMalattia.EnableAnnullaButton(true);
+                // only from GestisciResponseMalattia. This runs on the reply worker, so the button
+                // is enabled on the window's thread.
+                this.Invoke(new MethodInvoker(delegate { UcNuovoCertificatoMalattia.EnableAnnullaButton(true); }));
 
                 DBAccess.UpdateAnnullability(response.IdCertificato, false);
             }
@@ -2119,6 +2121,7 @@ namespace SendMedClient
             lista.IdMedico = this.UcLogin.GetIdMedico();
             lista.reloadCertificatoEvent += new ReloadCertificato(certificati_reloadCertificatoMalattiaEvent);
             lista.ShowDialog(this);
+            lista.Dispose();
             #endregion
 
             return;
@@ -2132,6 +2135,7 @@ namespace SendMedClient
             lista.IdMedico = this.UcLogin.GetIdMedico();
             lista.reloadCertificatoEvent += new ReloadCertificato(certificati_reloadCertificatoInvalidiEvent);
             lista.ShowDialog(this);
+            lista.Dispose();
             #endregion
 
             return;

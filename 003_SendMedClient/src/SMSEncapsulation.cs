@@ -99,7 +99,7 @@ namespace SendMedClient
                 _inpsKeyMalattia = System.Configuration.ConfigurationManager.AppSettings["KEYSERVIZIOINPSMALATTIA"];
                 if (string.IsNullOrEmpty(_inpsKeyMalattia))
                 {
-                    _inpsKeyMalattia = ")I7Y4( ";
+                    _inpsKeyMalattia = ")I7Y4(";
                 }
                 return _inpsKeyMalattia;
             }

@@ -87,8 +87,9 @@ namespace SendMedClient
             string creditoGSm;
             try
             {
-                // An exception in bw_DoWork is not read from e.Error here. comAva then stays
-                // empty, so the failure shows as no device found.
+                // An exception in bw_DoWork comes in e.Error and is shown by the catch below.
+                if (e.Error != null)
+                    throw e.Error;
                 if (string.IsNullOrEmpty(comAva))
                 {
                     SetError("Non è stato rilevato nessun dispositivo nel tempo limite" + Environment.NewLine + "Collegare un dispositivo e riavviare l'applicazione.", lUsbPen, pBSim);

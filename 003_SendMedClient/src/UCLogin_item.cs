@@ -37,7 +37,7 @@ namespace SendMedClient
                     this.Main.CredenzialiMedico = DBAccess.GetPPMedico(txtIdMedico.Text);
                     if (Main.CredenzialiMedico.Rows.Count > 0)
                     {
-                        if (_cypher.RijndaelEncrypt(txtIdPassword.Text).Equals(Main.CredenzialiMedico.Rows[0]["PP"].ToString()) == false)
+                        if (_cypher.VerifyPassword(txtIdPassword.Text, Main.CredenzialiMedico.Rows[0]["PP"].ToString()) == false)
                         {
                             lblError.Visible = true;
                             lblError.Text = "Password errata!";
@@ -69,10 +69,12 @@ namespace SendMedClient
             catch (UtilityLib.SendMedException ex)
             {
                 _logger.EnqueueLog(new UtilityLib.LogEntry(DateTime.Now, "Main.btnStart_Click", ex.Message + " " + ex.ErrorCode));
+                MessageBox.Show("SendMedClient: " + ex.ErrorCode, "Errore", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (Exception ex)
             {
                 _logger.EnqueueLog(new UtilityLib.LogEntry(DateTime.Now, "Main.btnStart_Click", ex.Message));
+                MessageBox.Show("Main.btnStart_Click: " + ex.Message, "Errore", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         ResumeLayout();
       }

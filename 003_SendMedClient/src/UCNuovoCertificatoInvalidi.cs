@@ -2523,9 +2523,9 @@ namespace SendMedClient
             }
             catch (Exception ex)
             {
-                // Any exception is only logged, and the current value of resultVerifica is
-                // returned.
+                // Any exception is logged, and the data is not accepted.
                 _logger.EnqueueLog(new LogEntry(DateTime.Now, "Main.VerificaDati", ex.Message));
+                resultVerifica = false;
             }
 
             return resultVerifica;
@@ -2723,6 +2723,9 @@ namespace SendMedClient
             // the caller receives the name even when writing fails.
             destFile = patternAttestato + DateTime.Now.Ticks + ".pdf";
             path = destFile;
+            // Closed in the finally, whether the stamper wrote the file or not.
+            PdfReader reader = null;
+            FileStream output = null;
             try
             {
                 // TEMPLATEPDF is the template path without extension; ".pdf" is appended. If the
@@ -2732,8 +2735,9 @@ namespace SendMedClient
                 {
                     templatePath = "AttestatoTemplate";
                 }
-                PdfReader reader = new PdfReader(templatePath + ".pdf");
-                PdfStamper stamper = new PdfStamper(reader, new FileStream(destFile, FileMode.Create));
+                reader = new PdfReader(templatePath + ".pdf");
+                output = new FileStream(destFile, FileMode.Create);
+                PdfStamper stamper = new PdfStamper(reader, output);
                 AcroFields form = stamper.AcroFields;
                 // These names must match the form field names in the PDF template.
                 form.SetField("numero_certificato", txtNumCertificato.Text);
@@ -2783,6 +2787,10 @@ namespace SendMedClient
                         document.Close();
                     }
                 }
+                if (reader != null)
+                    reader.Close();
+                if (output != null)
+                    output.Close();
             }
             return result;
         }
@@ -3022,6 +3030,8 @@ namespace SendMedClient
                 txtDataNascita.Clear();
                 txtLuogoNascita.Clear();
                 txtPvNascita.Clear();
+                // Unticked, so the province box is enabled again.
+                cBEstero.Checked = false;
                 txtCodTesseraSanitaria.Clear();
                 // The ASL combo is set to value 0 and then, further down, to index -1; the final
                 // state is no selection.

@@ -2905,9 +2905,9 @@ namespace SendMedClient
             }
             catch (Exception ex)
             {
-                // Unexpected errors are only logged, and result is returned as it stood when the
-                // error occurred.
+                // Unexpected errors are logged, and the data is not accepted.
                 _logger.EnqueueLog(new LogEntry(DateTime.Now, "Main.VerificaDati", ex.Message));
+                result = false;
             }
             return result;
         }
@@ -2991,6 +2991,9 @@ namespace SendMedClient
             // the name even when filling fails.
             name = patternAttestato + System.DateTime.Now.Ticks + ".pdf";
             path = name;
+            // Closed in the finally, whether the stamper wrote the file or not.
+            PdfReader reader = null;
+            FileStream output = null;
             try
             {
                 // The template base name comes from TEMPLATEMALATTIAPDF and defaults to
@@ -3000,8 +3003,9 @@ namespace SendMedClient
                 if (String.IsNullOrEmpty(file))
                     file = "MalattiaTemplate";
 
-                PdfReader reader = new PdfReader(file + ".pdf");
-                PdfStamper stamper = new PdfStamper(reader, new FileStream(name, FileMode.Create));
+                reader = new PdfReader(file + ".pdf");
+                output = new FileStream(name, FileMode.Create);
+                PdfStamper stamper = new PdfStamper(reader, output);
                 AcroFields fields = stamper.AcroFields;
                 VisualCert ct = GetVisualCert();
 
@@ -3126,6 +3130,10 @@ namespace SendMedClient
                         doc.Close();
                     }
                 }
+                if (reader != null)
+                    reader.Close();
+                if (output != null)
+                    output.Close();
             }
             return result;
         }

@@ -252,5 +252,34 @@ namespace UtilityLib
 
             return plainText;
         }
+
+        /// <summary>
+        /// A password as it is stored: a random salt and the PBKDF2 hash of the password, both in
+        /// Base64, joined by ':'.
+        /// </summary>
+        public string HashPassword(string password)
+        {
+            using (System.Security.Cryptography.Rfc2898DeriveBytes pbkdf2 = new System.Security.Cryptography.Rfc2898DeriveBytes(password, 16, 10000))
+            {
+                return System.Convert.ToBase64String(pbkdf2.Salt) + ":" + System.Convert.ToBase64String(pbkdf2.GetBytes(32));
+            }
+        }
+
+        /// <summary>
+        /// True when the password gives the stored value: a HashPassword value, or the
+        /// RijndaelEncrypt value that was stored before.
+        /// </summary>
+        public bool VerifyPassword(string password, string stored)
+        {
+            string[] parts = stored.Split(':');
+            if (parts.Length != 2)
+            {
+                return RijndaelEncrypt(password).Equals(stored);
+            }
+            using (System.Security.Cryptography.Rfc2898DeriveBytes pbkdf2 = new System.Security.Cryptography.Rfc2898DeriveBytes(password, System.Convert.FromBase64String(parts[0]), 10000))
+            {
+                return System.Convert.ToBase64String(pbkdf2.GetBytes(32)).Equals(parts[1]);
+            }
+        }
     }
 }
