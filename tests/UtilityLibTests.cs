@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using System.Xml;
 using DataType;
@@ -95,6 +96,25 @@ namespace SendMedClient.Tests
             // Spaces stand for '+' in Base64 that went through an SMS.
             Assert.Equal("RSSMRA80A01H501U|12345", new Encryption(keyA).RijndaelDecrypt(cipher.Replace("+", " ")));
             Assert.NotEqual(cipher, new Encryption(keyB).RijndaelEncrypt("RSSMRA80A01H501U|12345"));
+        }
+
+        [Fact]
+        public void Rsa_NewKeys_DecryptWhatTheyEncrypt()
+        {
+            // The key files are written in the working folder.
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "smrsa" + Guid.NewGuid().ToString("N"))).FullName;
+            try
+            {
+                Encryption enc = new Encryption();
+                typeof(Encryption).GetMethod("AssignNewKeyRSA", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(enc, null);
+
+                Assert.Equal("RSSMRA80A01H501U", enc.RSADecrypt(enc.RSAEncrypt("RSSMRA80A01H501U")));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+            }
         }
     }
 

@@ -18,7 +18,7 @@ namespace UtilityLib
         private System.Security.Cryptography.CspParameters cspParams = null;
         private System.Security.Cryptography.RSACryptoServiceProvider rsa = null;
         private string privateKeyPath = "privatekey.xml";
-        private string publicKeyPath = "privatekey.xml";
+        private string publicKeyPath = "publickey.xml";
 
 
         public Encryption()
