@@ -179,6 +179,7 @@ namespace UtilityLib
             fs = new System.IO.FileStream(_pathKey, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
             byte[] keyBytes = new byte[fs.Length];
             fs.Read(keyBytes, 0, keyBytes.Length);
+            fs.Close();
 
 
             System.Security.Cryptography.RijndaelManaged symmetricKey = new System.Security.Cryptography.RijndaelManaged();
@@ -229,6 +230,7 @@ namespace UtilityLib
             System.IO.FileStream fs = new System.IO.FileStream(_pathKey, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
             byte[] keyBytes = new byte[fs.Length];
             fs.Read(keyBytes, 0, keyBytes.Length);
+            fs.Close();
 
             System.Security.Cryptography.RijndaelManaged symmetricKey = new System.Security.Cryptography.RijndaelManaged();
             symmetricKey.Mode = System.Security.Cryptography.CipherMode.CBC;
