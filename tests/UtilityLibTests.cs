@@ -131,5 +131,20 @@ namespace SendMedClient.Tests
 
             Assert.Contains("Main.Test: voce di prova", File.ReadAllText(path));
         }
+
+        [Fact]
+        public void Log_PastLogSize_GoesOnInAFileDatedInTheSameFolder()
+        {
+            // A folder name with a dot, a file name without one.
+            string cartella = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "sm.log" + Guid.NewGuid().ToString("N"))).FullName;
+            Logger.PathFile = Path.Combine(cartella, "log");
+            Logger.LogSize = 10;
+
+            Logger.Log(new LogEntry(DateTime.Now, "Main.Test", "prima voce"));
+            Logger.Log(new LogEntry(DateTime.Now, "Main.Test", "seconda voce"));
+
+            Assert.StartsWith(Path.Combine(cartella, "log_"), Logger.PathFile);
+            Assert.Contains("Main.Test: seconda voce", File.ReadAllText(Logger.PathFile));
+        }
     }
 }

@@ -161,9 +161,15 @@ namespace UtilityLib
 			{
 				
 				char sep = '.';
-				string[] s = PathFile.Split(sep);
+				// The date goes before the extension, the part after the last dot of the file name;
+				// a dot in a folder name is not one, and a name without a dot gets the date at its end.
+				int i = PathFile.LastIndexOf(sep);
+				if(i <= PathFile.LastIndexOfAny(new char[] { '\\', '/' }))
+				{
+					i = PathFile.Length;
+				}
 				
-				PathFile = s[0] + "_" + DateTime.Now.ToString("ddMMyyyyhhmmss") + sep + s[1];
+				PathFile = PathFile.Substring(0, i) + "_" + DateTime.Now.ToString("ddMMyyyyhhmmss") + PathFile.Substring(i);
 			}
 			catch(Exception ex)
 			{
