@@ -133,6 +133,19 @@ namespace SendMedClient.Tests
         }
 
         [Fact]
+        public void ReadLog_GivesTheEntriesLineByLine()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "smlog" + Guid.NewGuid().ToString("N") + ".txt");
+            Logger.PathFile = path;
+            Logger.LogSize = 52428800;
+
+            Logger.Log(new LogEntry(DateTime.Now, "Main.Test", "prima voce"));
+            Logger.Log(new LogEntry(DateTime.Now, "Main.Test", "seconda voce"));
+
+            Assert.Equal(File.ReadAllText(path), Logger.ReadLog());
+        }
+
+        [Fact]
         public void Log_PastLogSize_GoesOnInAFileDatedInTheSameFolder()
         {
             // A folder name with a dot, a file name without one.

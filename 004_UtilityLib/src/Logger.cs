@@ -245,7 +245,7 @@ namespace UtilityLib
 				sr = new StreamReader(fs);
 				while (!sr.EndOfStream)
 				{
-					log += sr.ReadLine();
+					log += sr.ReadLine() + Environment.NewLine;
 				}
 				
 				sr.Close();
