@@ -135,24 +135,47 @@ namespace SendMedClient.Tests
         [Fact]
         public void Logger_LogDatabase_WritesLogRow()
         {
-            // Logger reads LOGDATABASE from the configuration: a domain of its own gets it true.
+            InLogDatabaseDomain(LogInDatabase);
+
+            string riga = Sqlite("SELECT DATA || '|' || SOURCE || '|' || DESCRIZIONE FROM LOG");
+            Assert.Equal("2025-12-14 10:30:00|Main.Test|voce nel database", riga);
+        }
+
+        [Fact]
+        public void Logger_LogDatabase_WithoutConnection_Throws()
+        {
+            Assert.StartsWith("WriteLnDb: InsertLogDb: ", Assert.Throws<Exception>(() => InLogDatabaseDomain(LogWithoutConnection)).Message);
+        }
+
+        // Logger reads LOGDATABASE from the configuration: a domain of its own gets it true.
+        private static void InLogDatabaseDomain(CrossAppDomainDelegate azione)
+        {
             AppDomainSetup setup = new AppDomainSetup();
             setup.ApplicationBase = AppDomain.CurrentDomain.BaseDirectory;
             setup.ConfigurationFile = Path.GetTempFileName();
             File.WriteAllText(setup.ConfigurationFile, File.ReadAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile)
                 .Replace("\"LOGDATABASE\" value=\"false\"", "\"LOGDATABASE\" value=\"true\""));
             AppDomain domain = AppDomain.CreateDomain("LogDatabase", null, setup);
-            domain.DoCallBack(LogInDatabase);
-            AppDomain.Unload(domain);
-            File.Delete(setup.ConfigurationFile);
-
-            string riga = Sqlite("SELECT DATA || '|' || SOURCE || '|' || DESCRIZIONE FROM LOG");
-            Assert.Equal("2025-12-14 10:30:00|Main.Test|voce nel database", riga);
+            try
+            {
+                domain.DoCallBack(azione);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                File.Delete(setup.ConfigurationFile);
+            }
         }
 
         private static void LogInDatabase()
         {
             new Logger();
+            Logger.Log(new LogEntry(new DateTime(2025, 12, 14, 10, 30, 0), "Main.Test", "voce nel database"));
+        }
+
+        // No Logger was constructed, so the LOG table has no connection.
+        private static void LogWithoutConnection()
+        {
             Logger.Log(new LogEntry(new DateTime(2025, 12, 14, 10, 30, 0), "Main.Test", "voce nel database"));
         }
 

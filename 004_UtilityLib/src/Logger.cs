@@ -116,9 +116,9 @@ namespace UtilityLib
 				
 				cmd.Connection.Close();
 			}				
-			catch(Exception)
+			catch(Exception ex)
 			{
-				ret = false;
+				throw new Exception("InsertLogDb: " + ex.Message);
 			}
 			return ret;
 		}
