@@ -45,7 +45,7 @@ namespace UtilityLib
 		
 		private static void WriteLn(DateTime data, string contents)
 		{
-			string strData = data.ToString("dd/MM/yyyy hh.mm.ss.ffffff");
+			string strData = data.ToString("dd/MM/yyyy HH.mm.ss.ffffff");
 			try
 			{
 				if(CheckLogFile())
