@@ -247,13 +247,15 @@ namespace UtilityLib
 				{
 					log += sr.ReadLine() + Environment.NewLine;
 				}
-				
-				sr.Close();
-				fs.Close();			
 			}
 			catch(Exception ex)
 			{
 				File.AppendAllText(lastFile,ex.Message);
+			}
+			finally
+			{
+				if(sr != null) sr.Close();
+				if(fs != null) fs.Close();
 			}
 			
 			return log;
