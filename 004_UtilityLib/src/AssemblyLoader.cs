@@ -105,7 +105,7 @@ namespace UtilityLib
 
                     
                 //Controlla se la classe implementa l'interfaccia passata come parametro
-                if( (null != type.GetInterface( InterfaceClass )) )
+                if( null != type && (null != type.GetInterface( InterfaceClass )) )
                 {
                     // Activator.CreateInstance needs a public parameterless constructor on the
                     // plug-in type, or it throws and ends up in the wrapping catch.
@@ -149,7 +149,7 @@ namespace UtilityLib
                 Type type = assemblyLoad.GetType( FullName );
 
                 //Controlla se la classe implementa l'interfaccia passata come parametro
-                if( (null != type.GetInterface( InterfaceClass )) )
+                if( null != type && (null != type.GetInterface( InterfaceClass )) )
                 {
                     // Requires a public parameterless constructor on the plug-in type.
                     return Activator.CreateInstance( type );
