@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using DataType;
 using UtilityLib;
 using Xunit;
@@ -97,6 +98,21 @@ namespace SendMedClient.Tests
             Assert.StartsWith("KO " + ErrorCode.AUTENTICAZIONEERRATA.ToString("G"), risposta.Esito);
             Assert.Equal("", risposta.ProtocolloCertificato);
             Assert.Equal("12", risposta.IdCertificato);
+        }
+
+        [Fact]
+        public void SmsInPdu_ConAccenti_IlModemLoLeggeComeScritto()
+        {
+            // The modem logs each SMS it decodes on its standard error.
+            ManualResetEvent letto = new ManualResetEvent(false);
+            _modem.ErrorDataReceived += (s, e) =>
+            {
+                if (e.Data != null && e.Data.EndsWith("SMS a +393331234567 'Più tardi, è già lì'"))
+                    letto.Set();
+            };
+
+            Assert.True(JSMComunication.SendSmsWithPdu("+393331234567", "Più tardi, è già lì"));
+            Assert.True(letto.WaitOne(5000));
         }
 
         [Fact]

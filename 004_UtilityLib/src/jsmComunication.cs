@@ -140,7 +140,8 @@ namespace UtilityLib
                 case '¥': val = 3; break;
                 case 'è': val = 4; break;
                 case 'é': val = 5; break;
-                case 'ú': val = 6; break;
+                case 'ù': val = 6; break;
+                case 'ú': val = 6; break; // no GSM code: sent as ù
                 case 'ì': val = 7; break;
                 case 'ò': val = 8; break;
                 case 'Ç': val = 9; break;
