@@ -101,6 +101,14 @@ namespace SendMedClient.Tests
         }
 
         [Fact]
+        public void TestCom_PortaCheNonSiApre_NonHaIlModem()
+        {
+            // A listed port that is gone (a stick taken out) is probed like any other.
+            Assert.False(JSMComunication.TestCom(Path.Combine(_cartella, "ttyUSB9")));
+            Assert.True(JSMComunication.TestCom(JSMComunication.SerialPort.PortName));
+        }
+
+        [Fact]
         public void SmsInPdu_ConAccenti_IlModemLoLeggeComeScritto()
         {
             // The modem logs each SMS it decodes on its standard error.

@@ -1328,13 +1328,14 @@ namespace UtilityLib
             SerialPort _portTest = new SerialPort();
             _portTest.PortName = comPort;
             _portTest.BaudRate = _baudRate;
-            // Open happens outside the try. A busy or missing port therefore throws to the caller
-            // instead of returning false.
-            _portTest.Open();
-            _return = false;
 
             try
             {
+                // A busy or missing port fails to open and, as any failed probe, gives false, so
+                // the search for the modem goes on with the other ports.
+                _portTest.Open();
+                _return = false;
+
                 if (_portTest.IsOpen)
                 {
 
@@ -1367,7 +1368,7 @@ namespace UtilityLib
                     _portTest.Close();
                 }
             }
-            catch (TimeoutException)
+            catch (Exception)
             {
                 _return = false;
             }
