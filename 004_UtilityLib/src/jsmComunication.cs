@@ -1363,13 +1363,14 @@ namespace UtilityLib
                     {
                         _return = true;
                     }
-                    // The probe port is closed only on the path where it opened and no exception
-                    // occurred.
+                    // The probe port is closed once the reply is read, and in the catch below when
+                    // the probe fails.
                     _portTest.Close();
                 }
             }
             catch (Exception)
             {
+                _portTest.Close();
                 _return = false;
             }
             return _return;
