@@ -1070,7 +1070,7 @@ namespace UtilityLib
             string temp = string.Empty;
             strRx = string.Empty;
 
-            string brutRead = _serialPort.ReadExisting();
+            string brutRead = _serialPort.IsOpen ? _serialPort.ReadExisting() : string.Empty;
 
             try
             {
