@@ -7,8 +7,9 @@ output. It answers AT, AT+CMGF, AT+CSCS, AT+CSQ, AT+COPS?, AT+CPMS, AT+CMGL (tex
 AT+CFUN and AT+CMGS in PDU and in text mode; it decodes each submitted PDU (GSM 7-bit), hands SMS
 sent to the INPS number to the INPS stand-in (stubs/inps.py) and stores its replies, unread, in
 the SIM store "SM"; the phone store "ME" is kept apart. The credit request of the operator ("PRE
-CRE SIN" to 40916 on TIM, "SALDO" to 4155 on WIND) is answered with a stored SMS "Credito residuo:
-<amount> euro"; every other SMS sent costs the credit one SMS.
+CRE SIN" to 40916 on TIM, "SALDO" to 4155 on WIND) is answered, some seconds later as the operator
+does, with a stored SMS "Credito residuo: <amount> euro"; every other SMS sent costs the credit one
+SMS.
 
 Mono's SerialPort.ReadExisting() blocks while nothing is pending, so while the line is idle the
 modem writes "\r\n" every 50 ms (never inside a reply: each reply goes out in one piece).
@@ -35,6 +36,7 @@ GSM_ESTESO = {0x0A: "\f", 0x14: "^", 0x28: "{", 0x29: "}", 0x2F: "\\", 0x3C: "["
               0x3E: "]", 0x40: "|", 0x65: "€"}
 RICHIESTA_CREDITO = {"TIM": ("40916", "PRE CRE SIN"), "WIND": ("4155", "SALDO")}
 COSTO_SMS = 15                     # euro cents
+RITARDO_CREDITO = 3                # seconds before the operator's credit reply arrives
 
 
 def decodifica_pdu(esadecimale):
@@ -72,6 +74,7 @@ class Modem:
         self.operatore, self.credito = operatore, round(credito * 100)
         self.memorie = {"ME": {}, "SM": {}}
         self.cmgf, self.memoria, self.invio, self.mr = 0, "SM", None, 0
+        self.in_arrivo = []
 
     def memorizza(self, mittente, testo):
         sm = self.memorie["SM"]
@@ -80,6 +83,12 @@ class Modem:
         quarti = int(ora.utcoffset().total_seconds() // 900)
         sm[indice] = ["REC UNREAD", mittente, ora.strftime("%y/%m/%d,%H:%M:%S") + "%+03d" % quarti, testo]
         log("memorizzato SM", indice, repr(testo))
+
+    def consegna(self):
+        """Stores the SMS whose time to arrive has come."""
+        for sms in [sms for sms in self.in_arrivo if sms[0] <= time.time()]:
+            self.in_arrivo.remove(sms)
+            self.memorizza(sms[1], sms[2])
 
     def comando(self, riga):
         """One AT command line -> the reply, written in one piece."""
@@ -140,7 +149,8 @@ class Modem:
             numero, testo = parametro, corpo
         log("SMS a", numero, repr(testo))
         if RICHIESTA_CREDITO.get(self.operatore) == (numero, testo.strip().upper()):
-            self.memorizza(numero, "Credito residuo: %d,%02d euro" % divmod(self.credito, 100))
+            self.in_arrivo.append((time.time() + RITARDO_CREDITO, numero,
+                                   "Credito residuo: %d,%02d euro" % divmod(self.credito, 100)))
         elif self.credito < COSTO_SMS:
             return "\r\n+CMS ERROR: 500\r\n"
         else:
@@ -184,6 +194,7 @@ def main():
     genitore = os.getppid()
     buffer = b""
     while os.getppid() == genitore:
+        modem.consegna()
         pronti, _, _ = select.select([master], [], [], 0.05)
         if not pronti:
             # Idle: "\r\n" only when the program has read everything, so nothing piles up.

@@ -1829,8 +1829,14 @@ namespace UtilityLib
                     else
                     {
                         Dictionary<string, string[]> arrNewAlarm = new Dictionary<string, string[]>();
-                        GetAllSmsNoRead(out arrNewAlarm);
-                        
+                        // The reply comes some seconds after the request: the unread entries are
+                        // read again until SIM storage holds one, for up to timeoutDefault ms.
+                        double timeIni = Environment.TickCount;
+                        do
+                        {
+                            GetAllSmsNoRead(out arrNewAlarm);
+                        } while (!arrNewAlarm.ContainsKey("SM") && Environment.TickCount < timeIni + timeoutDefault);
+
                         if (arrNewAlarm.Count == 0) return false;
                         string[] tempSplit = arrNewAlarm["SM"];
                         string temp = tempSplit.GetValue(tempSplit.Length - 1).ToString();
@@ -1876,7 +1882,13 @@ namespace UtilityLib
                     else
                     {
                         Dictionary<string, string[]> arrNewAlarm = new Dictionary<string, string[]>();
-                        GetAllSmsNoRead(out arrNewAlarm);
+                        // The reply comes some seconds after the request: the unread entries are
+                        // read again until SIM storage holds one, for up to timeoutDefault ms.
+                        double timeIni = Environment.TickCount;
+                        do
+                        {
+                            GetAllSmsNoRead(out arrNewAlarm);
+                        } while (!arrNewAlarm.ContainsKey("SM") && Environment.TickCount < timeIni + timeoutDefault);
 
                         if (arrNewAlarm.Count == 0) return false;
                         string[] tempSplit = arrNewAlarm["SM"];
@@ -1922,7 +1934,13 @@ namespace UtilityLib
                     else
                     {
                         Dictionary<string, string[]> arrNewAlarm = new Dictionary<string, string[]>();
-                        GetAllSmsNoRead(out arrNewAlarm);
+                        // The reply comes some seconds after the request: the unread entries are
+                        // read again until SIM storage holds one, for up to timeoutDefault ms.
+                        double timeIni = Environment.TickCount;
+                        do
+                        {
+                            GetAllSmsNoRead(out arrNewAlarm);
+                        } while (!arrNewAlarm.ContainsKey("SM") && Environment.TickCount < timeIni + timeoutDefault);
 
                         if (arrNewAlarm.Count == 0) return false;
                         string[] tempSplit = arrNewAlarm["SM"];
