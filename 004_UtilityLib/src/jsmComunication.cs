@@ -1837,7 +1837,7 @@ namespace UtilityLib
                             GetAllSmsNoRead(out arrNewAlarm);
                         } while (!arrNewAlarm.ContainsKey("SM") && Environment.TickCount < timeIni + timeoutDefault);
 
-                        if (arrNewAlarm.Count == 0) return false;
+                        if (!arrNewAlarm.ContainsKey("SM")) return false;
                         string[] tempSplit = arrNewAlarm["SM"];
                         string temp = tempSplit.GetValue(tempSplit.Length - 1).ToString();
                         string start = "Credito residuo: ";
@@ -1890,7 +1890,7 @@ namespace UtilityLib
                             GetAllSmsNoRead(out arrNewAlarm);
                         } while (!arrNewAlarm.ContainsKey("SM") && Environment.TickCount < timeIni + timeoutDefault);
 
-                        if (arrNewAlarm.Count == 0) return false;
+                        if (!arrNewAlarm.ContainsKey("SM")) return false;
                         string[] tempSplit = arrNewAlarm["SM"];
                         string temp = tempSplit.GetValue(tempSplit.Length - 1).ToString();
                         string start = "Traff.Disponibile ";
@@ -1942,7 +1942,7 @@ namespace UtilityLib
                             GetAllSmsNoRead(out arrNewAlarm);
                         } while (!arrNewAlarm.ContainsKey("SM") && Environment.TickCount < timeIni + timeoutDefault);
 
-                        if (arrNewAlarm.Count == 0) return false;
+                        if (!arrNewAlarm.ContainsKey("SM")) return false;
                         string[] tempSplit = arrNewAlarm["SM"];
                         string temp = tempSplit.GetValue(tempSplit.Length - 1).ToString();
                         string start = "Credito residuo: ";
