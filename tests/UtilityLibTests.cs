@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using System.Xml;
 using DataType;
@@ -96,6 +97,25 @@ namespace SendMedClient.Tests
             Assert.Equal("RSSMRA80A01H501U|12345", new Encryption(keyA).RijndaelDecrypt(cipher.Replace("+", " ")));
             Assert.NotEqual(cipher, new Encryption(keyB).RijndaelEncrypt("RSSMRA80A01H501U|12345"));
         }
+
+        [Fact]
+        public void Rsa_NewKeys_DecryptWhatTheyEncrypt()
+        {
+            // The key files are written in the working folder.
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "smrsa" + Guid.NewGuid().ToString("N"))).FullName;
+            try
+            {
+                Encryption enc = new Encryption();
+                typeof(Encryption).GetMethod("AssignNewKeyRSA", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(enc, null);
+
+                Assert.Equal("RSSMRA80A01H501U", enc.RSADecrypt(enc.RSAEncrypt("RSSMRA80A01H501U")));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+            }
+        }
     }
 
     public class LoggerTests
@@ -110,6 +130,34 @@ namespace SendMedClient.Tests
             Logger.Log(new LogEntry(DateTime.Now, "Main.Test", "voce di prova"));
 
             Assert.Contains("Main.Test: voce di prova", File.ReadAllText(path));
+        }
+
+        [Fact]
+        public void ReadLog_GivesTheEntriesLineByLine()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "smlog" + Guid.NewGuid().ToString("N") + ".txt");
+            Logger.PathFile = path;
+            Logger.LogSize = 52428800;
+
+            Logger.Log(new LogEntry(DateTime.Now, "Main.Test", "prima voce"));
+            Logger.Log(new LogEntry(DateTime.Now, "Main.Test", "seconda voce"));
+
+            Assert.Equal(File.ReadAllText(path), Logger.ReadLog());
+        }
+
+        [Fact]
+        public void Log_PastLogSize_GoesOnInAFileDatedInTheSameFolder()
+        {
+            // A folder name with a dot, a file name without one.
+            string cartella = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "sm.log" + Guid.NewGuid().ToString("N"))).FullName;
+            Logger.PathFile = Path.Combine(cartella, "log");
+            Logger.LogSize = 10;
+
+            Logger.Log(new LogEntry(DateTime.Now, "Main.Test", "prima voce"));
+            Logger.Log(new LogEntry(DateTime.Now, "Main.Test", "seconda voce"));
+
+            Assert.StartsWith(Path.Combine(cartella, "log_"), Logger.PathFile);
+            Assert.Contains("Main.Test: seconda voce", File.ReadAllText(Logger.PathFile));
         }
     }
 }

@@ -18,7 +18,7 @@ namespace UtilityLib
         private System.Security.Cryptography.CspParameters cspParams = null;
         private System.Security.Cryptography.RSACryptoServiceProvider rsa = null;
         private string privateKeyPath = "privatekey.xml";
-        private string publicKeyPath = "privatekey.xml";
+        private string publicKeyPath = "publickey.xml";
 
 
         public Encryption()
@@ -179,6 +179,7 @@ namespace UtilityLib
             fs = new System.IO.FileStream(_pathKey, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
             byte[] keyBytes = new byte[fs.Length];
             fs.Read(keyBytes, 0, keyBytes.Length);
+            fs.Close();
 
 
             System.Security.Cryptography.RijndaelManaged symmetricKey = new System.Security.Cryptography.RijndaelManaged();
@@ -229,6 +230,7 @@ namespace UtilityLib
             System.IO.FileStream fs = new System.IO.FileStream(_pathKey, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
             byte[] keyBytes = new byte[fs.Length];
             fs.Read(keyBytes, 0, keyBytes.Length);
+            fs.Close();
 
             System.Security.Cryptography.RijndaelManaged symmetricKey = new System.Security.Cryptography.RijndaelManaged();
             symmetricKey.Mode = System.Security.Cryptography.CipherMode.CBC;

@@ -45,7 +45,7 @@ namespace UtilityLib
 		
 		private static void WriteLn(DateTime data, string contents)
 		{
-			string strData = data.ToString("dd/MM/yyyy hh.mm.ss.ffffff");
+			string strData = data.ToString("dd/MM/yyyy HH.mm.ss.ffffff");
 			try
 			{
 				if(CheckLogFile())
@@ -116,9 +116,9 @@ namespace UtilityLib
 				
 				cmd.Connection.Close();
 			}				
-			catch(Exception)
+			catch(Exception ex)
 			{
-				ret = false;
+				throw new Exception("InsertLogDb: " + ex.Message);
 			}
 			return ret;
 		}
@@ -161,9 +161,15 @@ namespace UtilityLib
 			{
 				
 				char sep = '.';
-				string[] s = PathFile.Split(sep);
+				// The date goes before the extension, the part after the last dot of the file name;
+				// a dot in a folder name is not one, and a name without a dot gets the date at its end.
+				int i = PathFile.LastIndexOf(sep);
+				if(i <= PathFile.LastIndexOfAny(new char[] { '\\', '/' }))
+				{
+					i = PathFile.Length;
+				}
 				
-				PathFile = s[0] + "_" + DateTime.Now.ToString("ddMMyyyyhhmmss") + sep + s[1];
+				PathFile = PathFile.Substring(0, i) + "_" + DateTime.Now.ToString("ddMMyyyyhhmmss") + PathFile.Substring(i);
 			}
 			catch(Exception ex)
 			{
@@ -239,15 +245,17 @@ namespace UtilityLib
 				sr = new StreamReader(fs);
 				while (!sr.EndOfStream)
 				{
-					log += sr.ReadLine();
+					log += sr.ReadLine() + Environment.NewLine;
 				}
-				
-				sr.Close();
-				fs.Close();			
 			}
 			catch(Exception ex)
 			{
 				File.AppendAllText(lastFile,ex.Message);
+			}
+			finally
+			{
+				if(sr != null) sr.Close();
+				if(fs != null) fs.Close();
 			}
 			
 			return log;

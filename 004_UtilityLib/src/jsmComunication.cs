@@ -140,7 +140,8 @@ namespace UtilityLib
                 case '¥': val = 3; break;
                 case 'è': val = 4; break;
                 case 'é': val = 5; break;
-                case 'ú': val = 6; break;
+                case 'ù': val = 6; break;
+                case 'ú': val = 6; break; // no GSM code: sent as ù
                 case 'ì': val = 7; break;
                 case 'ò': val = 8; break;
                 case 'Ç': val = 9; break;
@@ -1069,7 +1070,7 @@ namespace UtilityLib
             string temp = string.Empty;
             strRx = string.Empty;
 
-            string brutRead = _serialPort.ReadExisting();
+            string brutRead = _serialPort.IsOpen ? _serialPort.ReadExisting() : string.Empty;
 
             try
             {
@@ -1327,13 +1328,14 @@ namespace UtilityLib
             SerialPort _portTest = new SerialPort();
             _portTest.PortName = comPort;
             _portTest.BaudRate = _baudRate;
-            // Open happens outside the try. A busy or missing port therefore throws to the caller
-            // instead of returning false.
-            _portTest.Open();
-            _return = false;
 
             try
             {
+                // A busy or missing port fails to open and, as any failed probe, gives false, so
+                // the search for the modem goes on with the other ports.
+                _portTest.Open();
+                _return = false;
+
                 if (_portTest.IsOpen)
                 {
 
@@ -1361,13 +1363,14 @@ namespace UtilityLib
                     {
                         _return = true;
                     }
-                    // The probe port is closed only on the path where it opened and no exception
-                    // occurred.
+                    // The probe port is closed once the reply is read, and in the catch below when
+                    // the probe fails.
                     _portTest.Close();
                 }
             }
-            catch (TimeoutException)
+            catch (Exception)
             {
+                _portTest.Close();
                 _return = false;
             }
             return _return;
@@ -1826,9 +1829,15 @@ namespace UtilityLib
                     else
                     {
                         Dictionary<string, string[]> arrNewAlarm = new Dictionary<string, string[]>();
-                        GetAllSmsNoRead(out arrNewAlarm);
-                        
-                        if (arrNewAlarm.Count == 0) return false;
+                        // The reply comes some seconds after the request: the unread entries are
+                        // read again until SIM storage holds one, for up to timeoutDefault ms.
+                        double timeIni = Environment.TickCount;
+                        do
+                        {
+                            GetAllSmsNoRead(out arrNewAlarm);
+                        } while (!arrNewAlarm.ContainsKey("SM") && Environment.TickCount < timeIni + timeoutDefault);
+
+                        if (!arrNewAlarm.ContainsKey("SM")) return false;
                         string[] tempSplit = arrNewAlarm["SM"];
                         string temp = tempSplit.GetValue(tempSplit.Length - 1).ToString();
                         string start = "Credito residuo: ";
@@ -1873,9 +1882,15 @@ namespace UtilityLib
                     else
                     {
                         Dictionary<string, string[]> arrNewAlarm = new Dictionary<string, string[]>();
-                        GetAllSmsNoRead(out arrNewAlarm);
+                        // The reply comes some seconds after the request: the unread entries are
+                        // read again until SIM storage holds one, for up to timeoutDefault ms.
+                        double timeIni = Environment.TickCount;
+                        do
+                        {
+                            GetAllSmsNoRead(out arrNewAlarm);
+                        } while (!arrNewAlarm.ContainsKey("SM") && Environment.TickCount < timeIni + timeoutDefault);
 
-                        if (arrNewAlarm.Count == 0) return false;
+                        if (!arrNewAlarm.ContainsKey("SM")) return false;
                         string[] tempSplit = arrNewAlarm["SM"];
                         string temp = tempSplit.GetValue(tempSplit.Length - 1).ToString();
                         string start = "Traff.Disponibile ";
@@ -1919,9 +1934,15 @@ namespace UtilityLib
                     else
                     {
                         Dictionary<string, string[]> arrNewAlarm = new Dictionary<string, string[]>();
-                        GetAllSmsNoRead(out arrNewAlarm);
+                        // The reply comes some seconds after the request: the unread entries are
+                        // read again until SIM storage holds one, for up to timeoutDefault ms.
+                        double timeIni = Environment.TickCount;
+                        do
+                        {
+                            GetAllSmsNoRead(out arrNewAlarm);
+                        } while (!arrNewAlarm.ContainsKey("SM") && Environment.TickCount < timeIni + timeoutDefault);
 
-                        if (arrNewAlarm.Count == 0) return false;
+                        if (!arrNewAlarm.ContainsKey("SM")) return false;
                         string[] tempSplit = arrNewAlarm["SM"];
                         string temp = tempSplit.GetValue(tempSplit.Length - 1).ToString();
                         string start = "Credito residuo: ";
