@@ -169,7 +169,7 @@ namespace UtilityLib
 					i = PathFile.Length;
 				}
 				
-				PathFile = PathFile.Substring(0, i) + "_" + DateTime.Now.ToString("ddMMyyyyhhmmss") + PathFile.Substring(i);
+				PathFile = PathFile.Substring(0, i) + "_" + DateTime.Now.ToString("ddMMyyyyHHmmss") + PathFile.Substring(i);
 			}
 			catch(Exception ex)
 			{
