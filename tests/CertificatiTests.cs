@@ -17,11 +17,8 @@ namespace SendMedClient.Tests
         [Fact]
         public void InfoMedico_PasswordSalvataConHash_LoginErrataRifiutata_GiustaEntra()
         {
-            // The login starts the reply worker, which is already running here: once it polls,
-            // it is stopped.
-            Attendi(() => Main.receiving, 30);
-            Main.receiving = false;
-            AttendiEsito();
+            // The login starts the reply worker, which is already running here: it is stopped.
+            FermaRicevitore();
             dialoghi.Quando<InserimentoDati>(dati =>
             {
                 dati.Controls.OfType<TextBox>().First(t => t.UseSystemPasswordChar).Text = "segreta1";

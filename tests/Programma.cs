@@ -56,6 +56,8 @@ namespace SendMedClient.Tests
             main.IdMedico = CfMedico;
             main.EnableVisualControl("panelMenuMain", true);
             dialoghi = new Dialoghi();
+            // Main.receiving starts true in a new process: cleared, it tells when the worker polls.
+            Main.receiving = false;
             main.StartReceiveSms();
         }
 
@@ -63,8 +65,7 @@ namespace SendMedClient.Tests
         {
             try
             {
-                Main.receiving = false;
-                AttendiEsito();
+                FermaRicevitore();
             }
             finally
             {
@@ -207,11 +208,27 @@ namespace SendMedClient.Tests
             }
         }
 
+        /// <summary>
+        /// Stops the reply worker that the login starts. Only once it polls: ReceiveSms sets
+        /// receiving at its top, so a flag cleared before the worker has begun would not stop it.
+        /// </summary>
+        protected void FermaRicevitore()
+        {
+            Attendi(() => Main.receiving || !Ricevitore().IsBusy, 120);
+            Main.receiving = false;
+            AttendiEsito();
+        }
+
+        private System.ComponentModel.BackgroundWorker Ricevitore()
+        {
+            return (System.ComponentModel.BackgroundWorker)typeof(Main)
+                .GetField("bwReceiver", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+        }
+
         /// <summary>Waits for the reply worker (bwReceiver → ReceiveSms) to handle the INPS reply.</summary>
         protected void AttendiEsito()
         {
-            System.ComponentModel.BackgroundWorker ricevitore = (System.ComponentModel.BackgroundWorker)typeof(Main)
-                .GetField("bwReceiver", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+            System.ComponentModel.BackgroundWorker ricevitore = Ricevitore();
             Attendi(() => !ricevitore.IsBusy, 120);
         }
     }
