@@ -14,7 +14,7 @@
 set -euo pipefail
 radice="$(cd "$(dirname "$0")/.." && pwd)"
 stato="$radice/stubs/state"
-bin="$radice/003_SendMedClient/bin/Debug"
+bin="$radice/SendMedClient/bin/Debug"
 
 if [ "${1:-}" = "--dentro" ]; then
 	# In the private namespace: a /dev without the machine's serial ports, plus the modem.
@@ -38,7 +38,7 @@ if [ "${1:-}" = "--dentro" ]; then
 fi
 
 mkdir -p "$stato"
-if [ ! -f "$bin/SendMedClient.exe" ] || [ -n "$(find "$radice"/00[1-4]_* -newer "$bin/SendMedClient.exe" -type f -not -path '*/bin/*' -not -path '*/obj/*' | head -n 1)" ]; then
+if [ ! -f "$bin/SendMedClient.exe" ] || [ -n "$(find "$radice"/{BaseType,DataType,SendMedClient,UtilityLib} -newer "$bin/SendMedClient.exe" -type f -not -path '*/bin/*' -not -path '*/obj/*' | head -n 1)" ]; then
 	dotnet build "$radice/SendMedClient.slnx"
 fi
 if [ ! -f "$stato/ptyshim.so" ] || [ "$radice/stubs/ptyshim.c" -nt "$stato/ptyshim.so" ]; then
