@@ -142,7 +142,7 @@ namespace SendMedClient.Tests
                                  "Il certificato non può essere modificato " + Environment.NewLine + "in quanto è stato già stato inviato!" }, dialoghi.Messaggi);
             DataTable righe = DBAccess.LoadDati(CfMedico);
             Assert.Equal(1, righe.Rows.Count);
-            Assert.Equal("MILANO", DBAccess.LoadCertificato(CfMedico, main.IdCert, TipoCertificato.Ordinario)[17]);
+            Assert.Equal("MILANO", DBAccess.LoadCertificato(CfMedico, main.IdCert, TipoCertificato.Invalidi)[17]);
         }
 
         [Fact]
@@ -207,7 +207,7 @@ namespace SendMedClient.Tests
         {
             string inviato = DBAccess.InsertDati(false, null, "ROSSI", "MARIO", "M", "RSSMRA80A01H501U", "01/01/1980", "ROMA", "RM", "80380000001234567890", "201",
                 "DIABETE", "BUONA", "DIABETE TIPO 2", "INSULINA", "250.00;;;;;", "C1;", "FR1;", "ROMA", "13/12/2026", "BIANCHI", "LUCA", "4567", CfMedico, "", "MI");
-            DBAccess.UpdateEsito(inviato, "2026IN00001", "SUBMIT OK 2026IN00001", TipoCertificato.Ordinario);
+            DBAccess.UpdateEsito(inviato, "2026IN00001", "SUBMIT OK 2026IN00001", TipoCertificato.Invalidi);
             DBAccessTests.Sqlite("UPDATE TABCERTIFICATI SET dataOraInvio = '13/12/2026 10:00:00'");
             DBAccess.InsertDati(false, null, "VERDI", "ANNA", "F", "VRDNNA85M41H501D", "01/08/1985", "ROMA", "RM", "80380000009876543210", "201",
                 "", "", "", "", "250.00;;;;;", "C1;", "FR1;", "ROMA", "14/12/2026", "BIANCHI", "LUCA", "4567", CfMedico, "", "MI");

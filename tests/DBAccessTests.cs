@@ -62,21 +62,21 @@ namespace SendMedClient.Tests
                 "anamnesi", "obiettivita", "diagnosi", "terapia", "250.00;;;;;", "C1;", "FR1;", "ROMA", "14/12/2025",
                 "BIANCHI", "LUCA", "4567", CfMedico, true, "ulteriore", "MI");
 
-            ArrayList cert = DBAccess.LoadCertificato(CfMedico, id, TipoCertificato.Ordinario);
+            ArrayList cert = DBAccess.LoadCertificato(CfMedico, id, TipoCertificato.Invalidi);
             Assert.Equal(new DateTime(2025, 12, 14), (DateTime)cert[18]);
             Assert.Equal("250.00;;;;;", cert[14]);
             Assert.Equal("ulteriore", cert[23]);
-            Assert.False(DBAccess.CertUpdateble(id, false, TipoCertificato.Ordinario));
+            Assert.False(DBAccess.CertUpdateble(id, false, TipoCertificato.Invalidi));
             Assert.Equal(1, DBAccess.LoadDati(CfMedico).Rows.Count);
 
-            Assert.Equal("1", DBAccess.UpdateEsito(id, "123456", "OK", TipoCertificato.Ordinario));
+            Assert.Equal("1", DBAccess.UpdateEsito(id, "123456", "OK", TipoCertificato.Invalidi));
             Assert.True(DBAccess.VerifyCertUpdate(id, "TABCERTIFICATI"));
-            Assert.Equal(1, DBAccess.ResetEsitoCertificato(id, CfMedico, true, TipoCertificato.Ordinario));
+            Assert.Equal(1, DBAccess.ResetEsitoCertificato(id, CfMedico, true, TipoCertificato.Invalidi));
             Assert.Equal(DBNull.Value, DBAccess.LoadDati(CfMedico).Rows[0]["numeroCertificato"]);
 
-            Assert.Equal(id, DBAccess.ExistCertificato(id, TipoCertificato.Ordinario));
-            Assert.Equal(1, DBAccess.DeleteCertificato(CfMedico, id, TipoCertificato.Ordinario));
-            Assert.Equal("", DBAccess.ExistCertificato(id, TipoCertificato.Ordinario));
+            Assert.Equal(id, DBAccess.ExistCertificato(id, TipoCertificato.Invalidi));
+            Assert.Equal(1, DBAccess.DeleteCertificato(CfMedico, id, TipoCertificato.Invalidi));
+            Assert.Equal("", DBAccess.ExistCertificato(id, TipoCertificato.Invalidi));
         }
 
         [Fact]
@@ -97,7 +97,7 @@ namespace SendMedClient.Tests
             Assert.Equal(1, DBAccess.LoadDatiMalattia(CfMedico).Rows.Count);
 
             // A numbered Invalidi certificate with the same progrCertificato doesn't hold back the Malattia result.
-            Assert.Equal("1", DBAccess.UpdateEsito(InsertInvalidi(), "111111", "OK", TipoCertificato.Ordinario));
+            Assert.Equal("1", DBAccess.UpdateEsito(InsertInvalidi(), "111111", "OK", TipoCertificato.Invalidi));
             Assert.Equal("1", DBAccess.UpdateEsito(id, "654321", "OK", TipoCertificato.Malattia));
             Assert.Equal("1", DBAccess.UpdateAnnullability(id, true));
             DataRow riga = DBAccess.LoadDatiMalattia(CfMedico).Rows[0];

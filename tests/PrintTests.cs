@@ -42,7 +42,7 @@ namespace SendMedClient.Tests
             string id = DBAccess.InsertDati(false, null, "ROSSI", "MARIO", "M", "RSSMRA80A01H501U", "01/01/1980", "ROMA", "RM", "80380", "120201",
                 "anamnesi", "obiettivita", "diagnosi", "terapia", "250.00;;;;;", "C1;", "FR1;FR4;", "ROMA", "13/12/2025",
                 "BIANCHI", "LUCA", "4567", CfMedico, "ulteriore", "MI");
-            DBAccess.UpdateEsito(id, "123456", "OK", TipoCertificato.Ordinario);
+            DBAccess.UpdateEsito(id, "123456", "OK", TipoCertificato.Invalidi);
 
             ListaCertificatiInvalidi lista = new ListaCertificatiInvalidi(new LoggerMT());
             lista.IdMedico = CfMedico;

@@ -8,7 +8,6 @@ namespace DataType
     {
         Empty,
         Invalidi,
-        Malattia,
-        INVALIDI = Invalidi, CertInvalidi = Invalidi, Invalido = Invalidi, Ordinario = Invalidi, MALATTIA = Malattia
+        Malattia
     }
 }

@@ -8,7 +8,6 @@ namespace DataType
         /// </summary>
         SUBMIT,
         ANNULL,
-        RETTIF,
-        Software = SUBMIT, Invio = SUBMIT, Annullamento = ANNULL, ANNULLA = ANNULL, Rettifica = RETTIF, RETTIFICA = RETTIF
+        RETTIF
     }
 }

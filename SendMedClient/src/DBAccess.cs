@@ -44,7 +44,7 @@ using UtilityLib;
             // and surfaces as a DatabaseError.
             switch (tipoCert)
             {
-                case TipoCertificato.Ordinario:
+                case TipoCertificato.Invalidi:
                     table = nameCertTable;
                     break;
                 case TipoCertificato.Malattia:
@@ -789,7 +789,7 @@ using UtilityLib;
 
             switch (tipoCert)
             {
-                case TipoCertificato.Ordinario:
+                case TipoCertificato.Invalidi:
                     sql = "SELECT numeroCertificato,cognome,nome,sesso,cf,natoIl,natoA,natoProv,codiceTesseraSanitaria,aslAppartenenza,anamnesi,obiettivita,diagnosi,terapia,codICD9,codCertificazione,finiRilascio,luogoDocumento,dataDocumento,cognomeMedico,nomeMedico,numIscrizioneOrdine, cfMedico, ulteriorePatologia, provAlboMedico, dataOraInvio, esitoInvio"
                     + " FROM " + nameCertTable
                     + " WHERE cfMedico= @num and progrCertificato=@progrCertificato";
@@ -843,7 +843,7 @@ using UtilityLib;
 
             switch (tipoCert)
             {
-                case TipoCertificato.Ordinario:
+                case TipoCertificato.Invalidi:
                     table = nameCertTable;
                     break;
                 case TipoCertificato.Malattia:
@@ -998,7 +998,7 @@ using UtilityLib;
 
             switch (tipoCert)
             {
-                case TipoCertificato.Ordinario:
+                case TipoCertificato.Invalidi:
                     table = nameCertTable;
                     break;
                 case TipoCertificato.Malattia:
@@ -1163,7 +1163,7 @@ using UtilityLib;
 
             switch (tipoCert)
             {
-                case TipoCertificato.Ordinario:
+                case TipoCertificato.Invalidi:
                     table = nameCertTable;
                     break;
                 case TipoCertificato.Malattia:
@@ -1869,7 +1869,7 @@ using UtilityLib;
 
             switch (tipoCert)
             {
-                case TipoCertificato.Ordinario:
+                case TipoCertificato.Invalidi:
                     table = nameCertTable;
                     break;
                 case TipoCertificato.Malattia:

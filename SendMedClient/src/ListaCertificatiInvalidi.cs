@@ -358,7 +358,7 @@ namespace SendMedClient
                     {
                         // A return of 1 means deleted and 0 means an internal error. Any other
                         // value shows no message.
-                        ret = DBAccess.DeleteCertificato(dgvCertificati["cfMedico", e.RowIndex].Value.ToString(), dgvCertificati["progrCertificato", e.RowIndex].Value.ToString(), TipoCertificato.Invalido);
+                        ret = DBAccess.DeleteCertificato(dgvCertificati["cfMedico", e.RowIndex].Value.ToString(), dgvCertificati["progrCertificato", e.RowIndex].Value.ToString(), TipoCertificato.Invalidi);
                         if (ret == 1)
                         {
                             MessageBox.Show("Il certificato è stato cancellato con successo.", "Informazione", MessageBoxButtons.OK, MessageBoxIcon.Information);

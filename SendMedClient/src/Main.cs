@@ -1135,7 +1135,7 @@ namespace SendMedClient
                                                     // called with "0".
                                                     UtilityLib.JSMComunication.DeleteSms(index.ToString(), id);
 
-                                                    tipoCert = smsStr.Contains(smsEnc.InpsKeyMalattia) ? TipoCertificato.MALATTIA : TipoCertificato.INVALIDI;
+                                                    tipoCert = smsStr.Contains(smsEnc.InpsKeyMalattia) ? TipoCertificato.Malattia : TipoCertificato.Invalidi;
                                                     exit = true;
                                                 }
                                                 else
@@ -1153,12 +1153,12 @@ namespace SendMedClient
                                                             // and 'K' characters, not the literal suffix:
                                                             // "ABC123OK" gives "ABC123".
                                                             response = smsEnc.ParseResponse(smsEnc.InpsKeyInvalidi, smsReceivedSplitted[5].Split('"')[1].TrimEnd("OK".ToCharArray()));
-                                                            tipoCert = TipoCertificato.INVALIDI;
+                                                            tipoCert = TipoCertificato.Invalidi;
                                                         }
                                                         else
                                                         {
                                                             response = smsEnc.ParseResponse(smsEnc.InpsKeyMalattia, smsReceivedSplitted[5].Split('"')[1].TrimEnd("OK".ToCharArray()));
-                                                            tipoCert = TipoCertificato.MALATTIA;
+                                                            tipoCert = TipoCertificato.Malattia;
                                                         }
 
                                                         // cancello il messaggio presente dalla SIM
@@ -1279,10 +1279,10 @@ namespace SendMedClient
                     // doctor id.
                     switch (tipoCert)
                     {
-                        case TipoCertificato.INVALIDI:
+                        case TipoCertificato.Invalidi:
                             GestisciResponseInvalidi(response);
                             break;
-                        case TipoCertificato.MALATTIA:
+                        case TipoCertificato.Malattia:
                             GestisciResponseMalattia(response);
                             break;
                         default:
@@ -1321,14 +1321,14 @@ namespace SendMedClient
             SMSEncapsulation smsEn = new SMSEncapsulation();
             switch (response.Servizio)
             {
-                case TipoServizio.ANNULLA:
-                    GestisciAnnulla(response, DataType.TipoCertificato.MALATTIA);
+                case TipoServizio.ANNULL:
+                    GestisciAnnulla(response, DataType.TipoCertificato.Malattia);
                     break;
-                case TipoServizio.RETTIFICA:
-                    GestisciRettifica(response, DataType.TipoCertificato.MALATTIA);
+                case TipoServizio.RETTIF:
+                    GestisciRettifica(response, DataType.TipoCertificato.Malattia);
                     break;
                 case TipoServizio.SUBMIT:
-                    GestisciSubmit(response, TipoCertificato.MALATTIA);
+                    GestisciSubmit(response, TipoCertificato.Malattia);
                     break;
             }
         }
@@ -1339,7 +1339,7 @@ namespace SendMedClient
         /// <param name="response"></param>
         private void GestisciResponseInvalidi(SMSResponse response)
         {
-            GestisciSubmit(response, TipoCertificato.INVALIDI);
+            GestisciSubmit(response, TipoCertificato.Invalidi);
         }
 
         private void GestisciSubmit(SMSResponse response, TipoCertificato tipoCert)
@@ -1349,10 +1349,10 @@ namespace SendMedClient
 
             switch(tipoCert)
             {
-                case TipoCertificato.INVALIDI:
+                case TipoCertificato.Invalidi:
                     keyResponse = smsEn.InpsKeyInvalidi;
                     break;
-                case TipoCertificato.MALATTIA:
+                case TipoCertificato.Malattia:
                     keyResponse = smsEn.InpsKeyMalattia;
                     break;
                 default:
@@ -1575,12 +1575,12 @@ namespace SendMedClient
                 {
                     switch (tipoCert)
                     {
-                        case TipoCertificato.INVALIDI:
+                        case TipoCertificato.Invalidi:
                             mySms = smsEnc.SplitDati(smsEnc.InpsKeyInvalidi, pinMedico, this.DatiStr, this._idMedico,
                                                     this.IdCert, tipoServizio);
                             break;
 
-                        case TipoCertificato.MALATTIA:
+                        case TipoCertificato.Malattia:
                             mySms = smsEnc.SplitDati(smsEnc.InpsKeyMalattia, pinMedico, this.DatiStr, this._idMedico,
                                                     this.IdCert, tipoServizio);
                             break;

@@ -2646,7 +2646,7 @@ namespace SendMedClient
                     }
                     else
                     {
-                        if (DBAccess.CertUpdateble(Main.IdCert, false, TipoCertificato.CertInvalidi))
+                        if (DBAccess.CertUpdateble(Main.IdCert, false, TipoCertificato.Invalidi))
                         {
                             if (
                                 MessageBox.Show(
@@ -2919,7 +2919,7 @@ namespace SendMedClient
                 {
                     // The id is refreshed from the database before deciding between insert and
                     // update.
-                    Main.IdCert = DBAccess.ExistCertificato(Main.IdCert, TipoCertificato.CertInvalidi);
+                    Main.IdCert = DBAccess.ExistCertificato(Main.IdCert, TipoCertificato.Invalidi);
                     // New certificate: insert first so an id exists, send, and on success update
                     // the row again with the sent flag set to true.
                     if (Main.IdCert.Equals(string.Empty))
@@ -2933,8 +2933,8 @@ namespace SendMedClient
                                                 txtNomeMedico.Text, txtIscrizioneOrdineMedico.Text, txtCfMedico.Text,
                                                 txtUlteriorePatologia.Text, txtProvAlbo.Text);
                         if (
-                            Main.InviaSMS(null, TipoCertificato.CertInvalidi,
-                                          TipoServizio.Software))
+                            Main.InviaSMS(null, TipoCertificato.Invalidi,
+                                          TipoServizio.SUBMIT))
                         {
                             Main.CloseSplash();
                             MessageBox.Show(
@@ -2966,8 +2966,8 @@ namespace SendMedClient
                         // Existing certificate: send first, and mark it as sent only if sending
                         // succeeded.
                         if (
-                            Main.InviaSMS(null, TipoCertificato.CertInvalidi,
-                                          TipoServizio.Software))
+                            Main.InviaSMS(null, TipoCertificato.Invalidi,
+                                          TipoServizio.SUBMIT))
                         {
                             DBAccess.UpdateCert(Main.IdCert, txtNumCertificato.Text, txtCognome.Text, txtNome.Text, sesso,
                                                 txtCF.Text,
@@ -3088,7 +3088,7 @@ namespace SendMedClient
                 // Checked to true, so any box left ticked from the previous certificate would
                 // otherwise survive.
                 ClearCert();
-                certificatoInvalidi = DBAccess.LoadCertificato(medico, cert, TipoCertificato.CertInvalidi);
+                certificatoInvalidi = DBAccess.LoadCertificato(medico, cert, TipoCertificato.Invalidi);
                 txtNumCertificato.Text = certificatoInvalidi[0].ToString();
                 txtCognome.Text = certificatoInvalidi[1].ToString();
                 

@@ -3240,7 +3240,7 @@ namespace SendMedClient
                     if (this.Main.IdCert.Equals(string.Empty))
                     {
                         this.Main.IdCert = DBAccess.InsertDatiMalattia(crt);
-                        if (this.Main.InviaSMS(null, TipoCertificato.Malattia, TipoServizio.Invio))
+                        if (this.Main.InviaSMS(null, TipoCertificato.Malattia, TipoServizio.SUBMIT))
                         {
                             Main.CloseSplash();
                             MessageBox.Show("I dati sono stati inviati." + System.Environment.NewLine + "Attendere il messaggio di esito", "Informazione", MessageBoxButtons.OK);
@@ -3256,7 +3256,7 @@ namespace SendMedClient
                     }
                     else
                     {
-                        if (this.Main.InviaSMS(null, TipoCertificato.Malattia, TipoServizio.Invio))
+                        if (this.Main.InviaSMS(null, TipoCertificato.Malattia, TipoServizio.SUBMIT))
                         {
                             DBAccess.UpdateCertMalattia(crt, true, this.Main.IdCert);
                             Main.CloseSplash();
@@ -3541,7 +3541,7 @@ namespace SendMedClient
                             // Blocks the UI thread for 2.5 seconds between the PIN step and
                             // sending.
                             Thread.Sleep(2500);
-                            bool result = this.Main.InviaSMS(null, TipoCertificato.Malattia, TipoServizio.Annullamento);
+                            bool result = this.Main.InviaSMS(null, TipoCertificato.Malattia, TipoServizio.ANNULL);
 
                             Main.CloseSplash();
                             if (result)
@@ -3617,7 +3617,7 @@ namespace SendMedClient
                     {
                         if (this.Main.InsertPinProcedure())
                         {
-                            bool result = this.Main.InviaSMS(null, TipoCertificato.Malattia, TipoServizio.Rettifica);
+                            bool result = this.Main.InviaSMS(null, TipoCertificato.Malattia, TipoServizio.RETTIF);
                             Main.CloseSplash();
 
                             if (result)
