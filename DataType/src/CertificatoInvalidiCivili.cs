@@ -22,7 +22,7 @@ namespace DataType
   
         }
 
-        #region Propriet?? Certificato
+        #region Proprietà Certificato
 
         public override string TipoCertificato
         {
@@ -140,7 +140,7 @@ namespace DataType
         }
         #endregion
 
-        #region Propriet?? InvalidiCivili
+        #region Proprietà InvalidiCivili
         private string codiceUnivoco;
         public string CodiceUnivoco
         {
@@ -218,7 +218,7 @@ namespace DataType
         /// Each position is '0' or '1', so a value such as "1010000" marks positions one and three
         /// as selected; the length is not enforced.
         /// </summary>
-        private string codiciBool; //stringa di 7 caratteri (0,1) indica se il codice ?? selezionato
+        private string codiciBool; //stringa di 7 caratteri (0,1) indica se il codice è selezionato
         public string CodiciBool
         {
             get { return codiciBool; }

@@ -48,7 +48,7 @@ namespace DataType
             this.codiceUnivoco = "0";
         }
 
-        #region Propriet?? BaseCertificato
+        #region Proprietà BaseCertificato
 
         /// <summary>
         /// The base-class overrides here only read and write the protected fields of

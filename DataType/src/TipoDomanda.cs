@@ -1,12 +1,12 @@
 namespace DataType
 {
     ///<summary>
-    ///Descrizione del tipo di domanda dell'invalidit?? civile
+    ///Descrizione del tipo di domanda dell'invalidità civile
     ///Codice tipo di domanda
     ///044.4    PROVVIDENZE ECONOMICHE CIECO CIVILE 
     ///044.5    PROVVIDENZE ECONOMICHE SORDOMUTO
     ///044.6    PROVVIDENZE ECONOMICHE INVALIDO CIVILE 
-    ///104      INDENNIT?? PER HANDICAP PROVVIDENZE ECONOMICHE  
+    ///104      INDENNITÀ PER HANDICAP PROVVIDENZE ECONOMICHE  
     ///68       INDENNITA' DI ACCOMPAGNAMENTO
     ///</summary>
     public class TipoDomanda
