@@ -1828,17 +1828,17 @@ namespace UtilityLib
                     }
                     else
                     {
-                        Dictionary<string, string[]> arrNewAlarm = new Dictionary<string, string[]>();
+                        Dictionary<string, string[]> unreadSms = new Dictionary<string, string[]>();
                         // The reply comes some seconds after the request: the unread entries are
                         // read again until SIM storage holds one, for up to timeoutDefault ms.
                         double timeIni = Environment.TickCount;
                         do
                         {
-                            GetAllSmsNoRead(out arrNewAlarm);
-                        } while (!arrNewAlarm.ContainsKey("SM") && Environment.TickCount < timeIni + timeoutDefault);
+                            GetAllSmsNoRead(out unreadSms);
+                        } while (!unreadSms.ContainsKey("SM") && Environment.TickCount < timeIni + timeoutDefault);
 
-                        if (!arrNewAlarm.ContainsKey("SM")) return false;
-                        string[] tempSplit = arrNewAlarm["SM"];
+                        if (!unreadSms.ContainsKey("SM")) return false;
+                        string[] tempSplit = unreadSms["SM"];
                         string temp = tempSplit.GetValue(tempSplit.Length - 1).ToString();
                         string start = "Credito residuo: ";
                         if (!temp.Contains(start)) return false;
@@ -1881,17 +1881,17 @@ namespace UtilityLib
                     }
                     else
                     {
-                        Dictionary<string, string[]> arrNewAlarm = new Dictionary<string, string[]>();
+                        Dictionary<string, string[]> unreadSms = new Dictionary<string, string[]>();
                         // The reply comes some seconds after the request: the unread entries are
                         // read again until SIM storage holds one, for up to timeoutDefault ms.
                         double timeIni = Environment.TickCount;
                         do
                         {
-                            GetAllSmsNoRead(out arrNewAlarm);
-                        } while (!arrNewAlarm.ContainsKey("SM") && Environment.TickCount < timeIni + timeoutDefault);
+                            GetAllSmsNoRead(out unreadSms);
+                        } while (!unreadSms.ContainsKey("SM") && Environment.TickCount < timeIni + timeoutDefault);
 
-                        if (!arrNewAlarm.ContainsKey("SM")) return false;
-                        string[] tempSplit = arrNewAlarm["SM"];
+                        if (!unreadSms.ContainsKey("SM")) return false;
+                        string[] tempSplit = unreadSms["SM"];
                         string temp = tempSplit.GetValue(tempSplit.Length - 1).ToString();
                         string start = "Traff.Disponibile ";
                         if (!temp.Contains(start)) return false;
@@ -1933,17 +1933,17 @@ namespace UtilityLib
                     }
                     else
                     {
-                        Dictionary<string, string[]> arrNewAlarm = new Dictionary<string, string[]>();
+                        Dictionary<string, string[]> unreadSms = new Dictionary<string, string[]>();
                         // The reply comes some seconds after the request: the unread entries are
                         // read again until SIM storage holds one, for up to timeoutDefault ms.
                         double timeIni = Environment.TickCount;
                         do
                         {
-                            GetAllSmsNoRead(out arrNewAlarm);
-                        } while (!arrNewAlarm.ContainsKey("SM") && Environment.TickCount < timeIni + timeoutDefault);
+                            GetAllSmsNoRead(out unreadSms);
+                        } while (!unreadSms.ContainsKey("SM") && Environment.TickCount < timeIni + timeoutDefault);
 
-                        if (!arrNewAlarm.ContainsKey("SM")) return false;
-                        string[] tempSplit = arrNewAlarm["SM"];
+                        if (!unreadSms.ContainsKey("SM")) return false;
+                        string[] tempSplit = unreadSms["SM"];
                         string temp = tempSplit.GetValue(tempSplit.Length - 1).ToString();
                         string start = "Credito residuo: ";
                         if (!temp.Contains(start)) return false;
