@@ -1084,20 +1084,20 @@ namespace UtilityLib
                 {
                     double timeIni = Environment.TickCount;
                     double timeNow = 0;
-                    bool timeOver = true;
+                    bool inTime = true;
                     bool res_ok = false;
                     bool res_err = false;
 
                     // The loop polls without pausing until "OK" or "ERROR" appears anywhere in the
                     // data read, or the timeout passes. Matching is by substring, so the same text
                     // inside a payload also ends the wait.
-                    while (timeOver && !res_ok && !res_err)
+                    while (inTime && !res_ok && !res_err)
                     {
                         temp = _serialPort.ReadExisting();
                         strRxTemp += temp;
 
                         timeNow = Environment.TickCount;
-                        timeOver = (timeNow < (timeIni + timeout));
+                        inTime = (timeNow < (timeIni + timeout));
 
                         res_ok = strRxTemp.Contains("OK");
                         res_err = strRxTemp.Contains("ERROR");
