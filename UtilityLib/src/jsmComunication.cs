@@ -1154,17 +1154,17 @@ namespace UtilityLib
         {
             string[] comLst = SerialPort.GetPortNames();
             string comPortFind = string.Empty;
-            bool pins = false;
+            bool found = false;
             // Stops probing after the first port that answers "OK". Returns an empty string when
             // none answers.
             for (int m = 0; m <= comLst.GetUpperBound(0); m++)
             {
-                if (!pins)
+                if (!found)
                 {
                     if (TestCom(comLst[m]))
                     {
                         comPortFind = comLst[m];
-                        pins = true;
+                        found = true;
                     }
                 }
             }
