@@ -1136,7 +1136,7 @@ namespace UtilityLib
                     Console.WriteLine(comLst[m] + " MODEM");
                     _serialPort.PortName = comLst[m];
                     _serialPort.Open();
-                    Console.WriteLine(GetManufacturer().ToString() + " " + GetModel().ToString());
+                    Console.WriteLine(GetManufacturer() + " " + GetModel());
                     _serialPort.Close();
                 }
                 else
