@@ -300,20 +300,20 @@ namespace SendMedClient
         {
             Cursor = Cursors.AppStarting;
 
-            string numeroCertificato = string.Empty;
-            string dataOraInvio = string.Empty;
+            string idCert = string.Empty;
+            string idMedico = string.Empty;
             
             if (dgvCertificati.SelectedRows.Count > 0)
             {
                 // Index 8 is the cfMedico column and index 9 is progrCertificato, following the
                 // column order set in InitializeComponent.
-                dataOraInvio = dgvCertificati.SelectedRows[0].Cells[8].Value.ToString();
-                numeroCertificato = dgvCertificati.SelectedRows[0].Cells[9].Value.ToString();
+                idMedico = dgvCertificati.SelectedRows[0].Cells[8].Value.ToString();
+                idCert = dgvCertificati.SelectedRows[0].Cells[9].Value.ToString();
                 // The event fires unless both values are empty. Otherwise the form stays open and
                 // nothing is reported.
-                if (!(string.IsNullOrEmpty(numeroCertificato) && string.IsNullOrEmpty(dataOraInvio)))
+                if (!(string.IsNullOrEmpty(idCert) && string.IsNullOrEmpty(idMedico)))
                 {
-                    this.reloadCertificatoEvent(numeroCertificato, dataOraInvio);
+                    this.reloadCertificatoEvent(idCert, idMedico);
                     this.Close();
                     this.Dispose();
                 }

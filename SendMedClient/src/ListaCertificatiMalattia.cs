@@ -358,8 +358,8 @@ namespace SendMedClient
         {
             this.Cursor = Cursors.AppStarting;
 
-            string cfMedico = string.Empty;
-            string tProgrC = string.Empty;
+            string idCert = string.Empty;
+            string idMedico = string.Empty;
 
             // MultiSelect is false and selection is by full row, so at most one row can be
             // selected.
@@ -369,14 +369,14 @@ namespace SendMedClient
                 // Cells are read by position. The positions follow the order of the columns passed
                 // to AddRange in InitializeComponent, so reordering those columns changes which
                 // values are read here.
-                cfMedico = dgvCertificati.SelectedRows[0].Cells[13].Value.ToString();
-                tProgrC = dgvCertificati.SelectedRows[0].Cells[12].Value.ToString();
+                idCert = dgvCertificati.SelectedRows[0].Cells[13].Value.ToString();
+                idMedico = dgvCertificati.SelectedRows[0].Cells[12].Value.ToString();
                 // The event is raised unless both values are empty, and the form then closes and
                 // disposes itself.
-                if (!(string.IsNullOrEmpty(cfMedico) && string.IsNullOrEmpty(tProgrC)))
+                if (!(string.IsNullOrEmpty(idCert) && string.IsNullOrEmpty(idMedico)))
                 {
 
-                    reloadCertificatoEvent(cfMedico, tProgrC);
+                    reloadCertificatoEvent(idCert, idMedico);
 
 
                     this.Close();
