@@ -3344,91 +3344,91 @@ namespace SendMedClient
         /// </summary>
         public override void ReloadCert(string cert, string medico)
         {
-            ArrayList invalidi = null;
+            ArrayList certificatoMalattia = null;
             try
             {
                 this.Main.IdCert = cert;
                 // Clearing runs after IdCert is set and before loading, so the delegate box starts
                 // unchecked and is checked again only when a delegate surname is stored.
                 this.ClearCert();
-                invalidi = DBAccess.LoadCertificato(medico, cert, TipoCertificato.Malattia);
+                certificatoMalattia = DBAccess.LoadCertificato(medico, cert, TipoCertificato.Malattia);
 
                 // LoadCertificato returns a positional list. Every index below is tied to that
                 // order, and an index past the end throws.
-                txtNumCertificato.Text = invalidi[0].ToString();
+                txtNumCertificato.Text = certificatoMalattia[0].ToString();
 
-                txtCognome.Text = invalidi[1].ToString();
-                txtNome.Text = invalidi[2].ToString();
-                if (invalidi[3].ToString() == "M")
+                txtCognome.Text = certificatoMalattia[1].ToString();
+                txtNome.Text = certificatoMalattia[2].ToString();
+                if (certificatoMalattia[3].ToString() == "M")
                     optM.Checked = true;
                 else
                     optF.Checked = true;
-                txtCF.Text = invalidi[4].ToString();
-                txtDataNascita.Text = invalidi[5].ToString();
-                txtLuogoNascita.Text = invalidi[6].ToString();
-                txtPvNascita.Text = invalidi[7].ToString();
-                txtCodTesseraSanitaria.Text = invalidi[8].ToString();
-                cmbAslAppartenenza.SelectedValue = invalidi[9];
+                txtCF.Text = certificatoMalattia[4].ToString();
+                txtDataNascita.Text = certificatoMalattia[5].ToString();
+                txtLuogoNascita.Text = certificatoMalattia[6].ToString();
+                txtPvNascita.Text = certificatoMalattia[7].ToString();
+                txtCodTesseraSanitaria.Text = certificatoMalattia[8].ToString();
+                cmbAslAppartenenza.SelectedValue = certificatoMalattia[9];
 
-                txtCodice1.Text = invalidi[10].ToString();
-                tBDescrizionePatologia.Text = invalidi[11].ToString();
+                txtCodice1.Text = certificatoMalattia[10].ToString();
+                tBDescrizionePatologia.Text = certificatoMalattia[11].ToString();
 
-                txtLuogo.Text = invalidi[12].ToString();
-                txtData.Text = invalidi[13].ToString();
-                txtCognomeMedico.Text = invalidi[14].ToString();
-                txtNomeMedico.Text = invalidi[15].ToString();
-                txtIscrizioneOrdineMedico.Text = invalidi[16].ToString();
+                txtLuogo.Text = certificatoMalattia[12].ToString();
+                txtData.Text = certificatoMalattia[13].ToString();
+                txtCognomeMedico.Text = certificatoMalattia[14].ToString();
+                txtNomeMedico.Text = certificatoMalattia[15].ToString();
+                txtIscrizioneOrdineMedico.Text = certificatoMalattia[16].ToString();
 
                 // Items 17 and 19 drive the Save and Send buttons. Any value at 17 disables both;
                 // without one (a value at 19 alone, or both empty) both are enabled, whatever the
                 // certificate shown before left them.
-                if (!String.IsNullOrEmpty(invalidi[19].ToString()) && !string.IsNullOrEmpty(invalidi[17].ToString()))
+                if (!String.IsNullOrEmpty(certificatoMalattia[19].ToString()) && !string.IsNullOrEmpty(certificatoMalattia[17].ToString()))
                 {
                     this.Main.SetCmdSalvaCertAbility(false);
                     this.Main.SetCmdInviaCertAbility(false);
                 }
-                if (String.IsNullOrEmpty(invalidi[19].ToString()) && !string.IsNullOrEmpty(invalidi[17].ToString()))
+                if (String.IsNullOrEmpty(certificatoMalattia[19].ToString()) && !string.IsNullOrEmpty(certificatoMalattia[17].ToString()))
                 {
                     this.Main.SetCmdSalvaCertAbility(false);
                     this.Main.SetCmdInviaCertAbility(false);
                 }
-                if (string.IsNullOrEmpty(invalidi[17].ToString()))
+                if (string.IsNullOrEmpty(certificatoMalattia[17].ToString()))
                 {
                     this.Main.SetCmdSalvaCertAbility(true);
                     this.Main.SetCmdInviaCertAbility(true);
                 }
 
                 txtCfMedico.Text = medico;
-                txtProvAlbo.Text = invalidi[20].ToString();
-                tBRegione.Text = invalidi[21].ToString();
-                tBAslAppartenenza.Text = invalidi[22].ToString();
+                txtProvAlbo.Text = certificatoMalattia[20].ToString();
+                tBRegione.Text = certificatoMalattia[21].ToString();
+                tBAslAppartenenza.Text = certificatoMalattia[22].ToString();
 
-                tBViaResidenza.Text = invalidi[23].ToString();
-                tbNumResidenza.Text = invalidi[24].ToString();
-                tBProvResidenza.Text = invalidi[25].ToString();
-                tBComuneResidenza.Text = invalidi[26].ToString();
+                tBViaResidenza.Text = certificatoMalattia[23].ToString();
+                tbNumResidenza.Text = certificatoMalattia[24].ToString();
+                tBProvResidenza.Text = certificatoMalattia[25].ToString();
+                tBComuneResidenza.Text = certificatoMalattia[26].ToString();
                 // Assigning the town above fired tBComuneResidenza_TextChanged and rebound cBCAP,
                 // so the CAP can only be picked after it.
-                cBCAP.SelectedValue = invalidi[27].ToString();
+                cBCAP.SelectedValue = certificatoMalattia[27].ToString();
 
-                tBCognomeDelegato.Text = invalidi[28].ToString();
+                tBCognomeDelegato.Text = certificatoMalattia[28].ToString();
                 if (!String.IsNullOrEmpty(tBCognomeDelegato.Text))
                     cBDelegato.Checked = true;
-                tBNomeDelegato.Text = invalidi[29].ToString();
-                tBViaDelegato.Text = invalidi[30].ToString();
-                tBNumDelegato.Text = invalidi[31].ToString();
-                tBProvDelegato.Text = invalidi[32].ToString();
-                tBComuneDelegato.Text = invalidi[33].ToString();
+                tBNomeDelegato.Text = certificatoMalattia[29].ToString();
+                tBViaDelegato.Text = certificatoMalattia[30].ToString();
+                tBNumDelegato.Text = certificatoMalattia[31].ToString();
+                tBProvDelegato.Text = certificatoMalattia[32].ToString();
+                tBComuneDelegato.Text = certificatoMalattia[33].ToString();
                 // Same order as for residence: the town assignment rebound cBCAPDelegato, so the
                 // CAP comes after it.
-                cBCAPDelegato.SelectedValue = invalidi[34].ToString();
+                cBCAPDelegato.SelectedValue = certificatoMalattia[34].ToString();
 
-                txtDataAmmalatoStart.Text = invalidi[35].ToString();
-                txtDataAmmalatoEnd.Text = invalidi[36].ToString();
+                txtDataAmmalatoStart.Text = certificatoMalattia[35].ToString();
+                txtDataAmmalatoEnd.Text = certificatoMalattia[36].ToString();
 
-                if (invalidi[37].ToString() == "Iniz")
+                if (certificatoMalattia[37].ToString() == "Iniz")
                     rBInizio.Checked = true;
-                else if (invalidi[37].ToString() == "Cont")
+                else if (certificatoMalattia[37].ToString() == "Cont")
                     rBContinuazione.Checked = true;
                 else
                     rBRicaduta.Checked = true;
@@ -3444,17 +3444,17 @@ namespace SendMedClient
                 // txtCodice1 from SelectCodiceCompleto.
                 cBPatologia.SelectedValue = dt.Rows[0].ItemArray[1];
 
-                if (!String.IsNullOrEmpty(invalidi[0].ToString()))
+                if (!String.IsNullOrEmpty(certificatoMalattia[0].ToString()))
                 {
                     bAnnulla.Visible = true;
                     bRettifica.Visible = false;
                     
                     // Items 41 and 42 must be text Convert.ToBoolean accepts, "True" or "False" in
                     // any case; other text throws FormatException.
-                    bAnnulla.Enabled = !(Convert.ToBoolean(invalidi[41].ToString()));
-                    bRettifica.Enabled = !(Convert.ToBoolean(invalidi[42].ToString()));
+                    bAnnulla.Enabled = !(Convert.ToBoolean(certificatoMalattia[41].ToString()));
+                    bRettifica.Enabled = !(Convert.ToBoolean(certificatoMalattia[42].ToString()));
                 }
-                if (invalidi[43].ToString() == "Amb")
+                if (certificatoMalattia[43].ToString() == "Amb")
                     rbAmb.Checked = true;
                 else
                     rBDom.Checked = true;
