@@ -2392,7 +2392,7 @@ namespace SendMedClient
             set { _istxtDataAmmalatoStartValid = value; }
         }
 
-        public bool ItxtDataAmmalatoEndValid
+        public bool IstxtDataAmmalatoEndValid
         {
             get { return _istxtDataAmmalatoEndValid; }
             set { _istxtDataAmmalatoEndValid = value; }
@@ -2413,7 +2413,7 @@ namespace SendMedClient
 
         private void txtDataAmmalatoEnd_TypeValidationCompleted(object sender, TypeValidationEventArgs e)
         {
-            ItxtDataAmmalatoEndValid = e.IsValidInput;
+            IstxtDataAmmalatoEndValid = e.IsValidInput;
         }
 
         private void KeyPressedEvent(object sender, KeyPressEventArgs e)
