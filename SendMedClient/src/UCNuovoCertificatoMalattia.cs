@@ -3651,18 +3651,14 @@ namespace SendMedClient
         {
             // Runs on every change of the town text and queries CAPs for the ConvertCity form.
             // Rebinding replaces any CAP already chosen.
-            string cap = null;
-            cap = tBComuneResidenza.Text;
-            cBCAP.DataSource = DBAccess.SelectCAPSpecifico(ConvertCity(cap));
+            cBCAP.DataSource = DBAccess.SelectCAPSpecifico(ConvertCity(tBComuneResidenza.Text));
             cBCAP.ValueMember = "CAP";
             cBCAP.DisplayMember = "CAP";
         }
 
         private void tBComuneDelegato_TextChanged(object sender, EventArgs e)
         {
-            string cap = null;
-            cap = tBComuneDelegato.Text;
-            cBCAPDelegato.DataSource = DBAccess.SelectCAPSpecifico(ConvertCity(cap));
+            cBCAPDelegato.DataSource = DBAccess.SelectCAPSpecifico(ConvertCity(tBComuneDelegato.Text));
             cBCAPDelegato.ValueMember = "CAP";
             cBCAPDelegato.DisplayMember = "CAP";
         }
