@@ -2436,17 +2436,16 @@ namespace SendMedClient
                 }
                 //controllo se non sono stati inseriti piu' codici uguali
 
-                bool isDifferent;
-                // Despite its name, this flag becomes true when two slots hold the same code
-                // value.
-                isDifferent = false;
+                bool codiciUguali;
+                // Becomes true when two slots hold the same code value.
+                codiciUguali = false;
                 // Each block compares a slot with every earlier slot, and it runs only when that
                 // slot and its predecessor both have a selected value.
                 if (cmbCodice1.SelectedValue != null && cmbCodice2.SelectedValue != null)
                 {
                     if (cmbCodice1.SelectedValue.ToString().Equals(cmbCodice2.SelectedValue))
                     {
-                        isDifferent = true;
+                        codiciUguali = true;
                     }
                 }
 
@@ -2454,11 +2453,11 @@ namespace SendMedClient
                 {
                     if (cmbCodice2.SelectedValue.ToString().Equals(cmbCodice3.SelectedValue))
                     {
-                        isDifferent = true;
+                        codiciUguali = true;
                     }
                     if (cmbCodice1.SelectedValue.ToString().Equals(cmbCodice3.SelectedValue))
                     {
-                        isDifferent = true;
+                        codiciUguali = true;
                     }
                 }
 
@@ -2466,15 +2465,15 @@ namespace SendMedClient
                 {
                     if (cmbCodice3.SelectedValue.ToString().Equals(cmbCodice4.SelectedValue))
                     {
-                        isDifferent = true;
+                        codiciUguali = true;
                     }
                     if (cmbCodice2.SelectedValue.ToString().Equals(cmbCodice4.SelectedValue))
                     {
-                        isDifferent = true;
+                        codiciUguali = true;
                     }
                     if (cmbCodice1.SelectedValue.ToString().Equals(cmbCodice4.SelectedValue))
                     {
-                        isDifferent = true;
+                        codiciUguali = true;
                     }
                 }
 
@@ -2482,22 +2481,22 @@ namespace SendMedClient
                 {
                     if (cmbCodice4.SelectedValue.ToString().Equals(cmbCodice5.SelectedValue))
                     {
-                        isDifferent = true;
+                        codiciUguali = true;
                     }
                     if (cmbCodice3.SelectedValue.ToString().Equals(cmbCodice5.SelectedValue))
                     {
-                        isDifferent = true;
+                        codiciUguali = true;
                     }
                     if (cmbCodice2.SelectedValue.ToString().Equals(cmbCodice5.SelectedValue))
                     {
-                        isDifferent = true;
+                        codiciUguali = true;
                     }
                     if (cmbCodice1.SelectedValue.ToString().Equals(cmbCodice5.SelectedValue))
                     {
-                        isDifferent = true;
+                        codiciUguali = true;
                     }
                 }
-                if (isDifferent && resultVerifica)
+                if (codiciUguali && resultVerifica)
                 {
                     resultVerifica = false;
                     MessageBox.Show("Sono statici inseriti codici ICD9 uguali!", "Attenzione", MessageBoxButtons.OK,
