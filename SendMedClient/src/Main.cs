@@ -433,9 +433,7 @@ namespace SendMedClient
         {
             get
             {
-                UCGenericCertificato ctr = PContainer.Controls[0] as UCGenericCertificato;
-
-                return ctr;
+                return PContainer.Controls[0] as UCGenericCertificato;
             }
         }
 
@@ -1255,7 +1253,7 @@ namespace SendMedClient
             Random rand = new Random(DateTime.Now.Millisecond);
             for (int x = 1; x <= 4; x++)
             {
-                cx = Convert.ToInt32(rand.Next(0, 10));
+                cx = rand.Next(0, 10);
                 output += safeChar.Substring(cx, 1);
             }
 

@@ -204,7 +204,7 @@ namespace SendMedClient
 
             // Total count of data messages. An exact multiple still adds one: 180 characters gives
             // 180/90 + 1 = 3, the last one empty.
-            sommadicontrollo = ((int)(dati.Length / numchardarecuperare)) + 1;            
+            sommadicontrollo = (dati.Length / numchardarecuperare) + 1;            
 
             string idMedicoCriptat = string.Empty;
             Encryption enc = new Encryption();
