@@ -127,20 +127,20 @@ namespace SendMedClient
             UtilityLib.Encryption crypt = new UtilityLib.Encryption();
 
             // Credentials are sent as "idMedico|pin" before encryption.
-            string primi14 = idMedico + "|" + pin;
+            string credenzialiInChiaro = idMedico + "|" + pin;
 
             string credenziale1, credenziale2;
 
             if (cifraturaPrimoSms.Equals("1"))
             {
-                credenziali = crypt.RijndaelEncrypt(primi14);
+                credenziali = crypt.RijndaelEncrypt(credenzialiInChiaro);
 
                 primoSms = CreaPrimoSms(keyInps, "00", numSms, idCertificato, versioneClient, cifraturaPrimoSms, credenziali, tipoServizio);
                 sendResults.Add(primoSms);
             }
             else if (cifraturaPrimoSms.Equals("2"))
             {
-                credenziali = crypt.RSAEncryptCert(primi14, "SMS Auth Token.cer");
+                credenziali = crypt.RSAEncryptCert(credenzialiInChiaro, "SMS Auth Token.cer");
 
                 // Substring throws if the RSA output is shorter than 137 characters; everything
                 // past that goes in the second message.
