@@ -687,7 +687,7 @@ using UtilityLib;
         }
 
         /// <summary>
-        /// Lists every ordinary certificate of the doctor with this fiscal code, oldest key first.
+        /// Lists every Invalidi certificate of the doctor with this fiscal code, oldest key first.
         /// </summary>
         public static DataTable LoadDati(string idMedico)
         {
